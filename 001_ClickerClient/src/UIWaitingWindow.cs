@@ -1,0 +1,7 @@
+/// <summary>
+/// All behaviour comes from UIWindowSimple, so opening and closing complete instantly.
+/// </summary>
+public class UIWaitingWindow : UIWindowSimple
+{
+
+}
