@@ -102,7 +102,7 @@ public sealed partial class MySerializer : TypeModel
             // name_res_id is written even when it is zero, so a reader always sees field 2 from
             // this writer.
             int name_res_id = obj.name_res_id;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(name_res_id, writer);
             // Re-emits the unknown fields captured on read, after the known ones, so fields this
             // code does not know survive a read-then-write round trip.
@@ -302,7 +302,7 @@ public sealed partial class MySerializer : TypeModel
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_LangResources.Msg_LangResourcesLanguage), obj.GetType());
             }
             int id = obj.id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(id, writer);
             string name;
             if ((name = obj.name) != null)
@@ -404,7 +404,7 @@ public sealed partial class MySerializer : TypeModel
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_LangResources.Msg_LangResourcesRecord), obj.GetType());
             }
             int id = obj.id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(id, writer);
             string RU;
             // Each language column is optional on the wire. A null text adds no bytes, so a record
@@ -669,13 +669,13 @@ public sealed partial class MySerializer : TypeModel
             // Fields 1 to 4 are written even when zero, so their presence is not tracked. For
             // example, a level of 5 encodes as 18 05.
             int rabbitsSlots = obj.rabbitsSlots;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(rabbitsSlots, writer);
             double carrotForNextLevelUp = obj.carrotForNextLevelUp;
             ProtoWriter.WriteFieldHeader(2, WireType.Fixed64, writer);
             ProtoWriter.WriteDouble(carrotForNextLevelUp, writer);
             int level = obj.level;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(level, writer);
             double maxRabbitsOnSlots = obj.maxRabbitsOnSlots;
             ProtoWriter.WriteFieldHeader(4, WireType.Fixed64, writer);
@@ -685,7 +685,7 @@ public sealed partial class MySerializer : TypeModel
             if (obj.nameResIdSpecified)
             {
                 int nameResId = obj.nameResId;
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(nameResId, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -793,7 +793,7 @@ public sealed partial class MySerializer : TypeModel
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_LoginResponse), obj.GetType());
             }
             int user_id = obj.user_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(user_id, writer);
             string session_key;
             if ((session_key = obj.session_key) != null)
@@ -806,7 +806,7 @@ public sealed partial class MySerializer : TypeModel
                 // Written as an Int64 varint. For example, 1000 becomes 18 E8 07, while a negative
                 // value takes ten bytes after the header.
                 long dt_last_save = obj.dt_last_save;
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt64(dt_last_save, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);

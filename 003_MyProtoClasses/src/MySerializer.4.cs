@@ -126,7 +126,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         if (instance.versionSpecified)
         {
             int val = instance.version;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         
@@ -400,13 +400,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
             // 5 encodes as 0x08 0x05. A negative int32 is sign-extended and takes 10 bytes after
             // the header.
             int val = instance.pack_id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         
         {
             int val = instance.bonus_id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         
@@ -574,19 +574,19 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
             // level, name_res_id and descr_res_id are always written as varints, so a zero still
             // costs two bytes, for example 0x18 0x00 for level.
             int val = instance.level;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         
         {
             int val = instance.name_res_id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         
         {
             int val = instance.descr_res_id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         

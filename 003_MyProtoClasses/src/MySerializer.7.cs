@@ -390,7 +390,7 @@ public sealed partial class MySerializer : TypeModel
     /// Dispatches to the Write method for the type that key stands for. Key and value must agree,
     /// because each case casts value directly.
     /// </summary>
-    protected internal override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
+    protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
     {
         switch (key)
         {
@@ -599,7 +599,7 @@ public sealed partial class MySerializer : TypeModel
     /// Dispatches to the Read method for the type that key stands for. value is either null, so
     /// that a new object is built, or an existing object of that type to merge the stream into.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
     {
         object obj;
         switch (key)

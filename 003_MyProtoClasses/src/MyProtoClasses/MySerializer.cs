@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace MyProtoClasses
-{
     public sealed partial class MySerializer : TypeModel
     {
         /// <summary>
@@ -25,20 +23,20 @@ namespace MyProtoClasses
             id = obj.id;
             // Field numbers and wire types here must match the reader's cases. Changing either one
             // makes earlier data read into the wrong member or fail to parse.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             // An int32 goes out as a varint. Values 0–127 take one byte, and 300 takes two. A
             // negative value is sign-extended to 64 bits and takes ten bytes, so -1 costs 11 bytes
             // with its key.
             global::ProtoBuf.ProtoWriter.WriteInt32(id, writer);
             int level;
             level = obj.level;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(level, writer);
             long actionDateTimeEnd;
             actionDateTimeEnd = obj.actionDateTimeEnd;
             // Negative long values take the full ten varint bytes. Values below 2^35 take at most
             // five bytes.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(actionDateTimeEnd, writer);
             double carrotValue;
             carrotValue = obj.carrotValue;
@@ -48,7 +46,7 @@ namespace MyProtoClasses
             global::ProtoBuf.ProtoWriter.WriteDouble(carrotValue, writer);
             int state;
             state = obj.state;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(state, writer);
             // Unknown fields captured while reading are emitted after all known fields. A message
             // with field numbers this code does not know therefore keeps them when read and
@@ -286,15 +284,15 @@ namespace MyProtoClasses
                 ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord), ((global::System.Object)obj).GetType());
             int id;
             id = obj.id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(id, writer);
             int factorType;
             factorType = obj.factorType;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(factorType, writer);
             int factorTargetType;
             factorTargetType = obj.factorTargetType;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(factorTargetType, writer);
             double priceBase;
             priceBase = obj.priceBase;
@@ -304,7 +302,7 @@ namespace MyProtoClasses
             global::ProtoBuf.ProtoWriter.WriteDouble(priceBase, writer);
             int priceGoldBase;
             priceGoldBase = obj.priceGoldBase;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(priceGoldBase, writer);
             double inflation;
             inflation = obj.inflation;
@@ -319,35 +317,35 @@ namespace MyProtoClasses
             // Fields 1 to 8 have the same names and types as in the temporary booster record. From
             // field 9 on the two records assign different members to the same numbers, so data
             // from one must not be read as the other.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(requiredLocationLevel, writer);
             int maxLevel;
             maxLevel = obj.maxLevel;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(maxLevel, writer);
             int nameResId;
             nameResId = obj.nameResId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(nameResId, writer);
             int descrResId;
             descrResId = obj.descrResId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(descrResId, writer);
             int targetTechnologyId;
             targetTechnologyId = obj.targetTechnologyId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(targetTechnologyId, writer);
             int groupNumber;
             groupNumber = obj.groupNumber;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(groupNumber, writer);
             int orderNumber;
             orderNumber = obj.orderNumber;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(orderNumber, writer);
             bool isCanUpgradeByVideo;
             isCanUpgradeByVideo = obj.isCanUpgradeByVideo;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, writer);
             // A bool is a single varint byte, 0 or 1. Field 15 is the highest number whose key
             // still fits in one byte: (15 << 3) = 120. A field 16 would need a two-byte key.
             global::ProtoBuf.ProtoWriter.WriteBoolean(isCanUpgradeByVideo, writer);
@@ -673,15 +671,15 @@ namespace MyProtoClasses
                 ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord), ((global::System.Object)obj).GetType());
             int id;
             id = obj.id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(id, writer);
             int factorType;
             factorType = obj.factorType;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(factorType, writer);
             int factorTargetType;
             factorTargetType = obj.factorTargetType;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(factorTargetType, writer);
             double priceBase;
             priceBase = obj.priceBase;
@@ -689,7 +687,7 @@ namespace MyProtoClasses
             global::ProtoBuf.ProtoWriter.WriteDouble(priceBase, writer);
             int priceGoldBase;
             priceGoldBase = obj.priceGoldBase;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(priceGoldBase, writer);
             double inflation;
             inflation = obj.inflation;
@@ -701,31 +699,30 @@ namespace MyProtoClasses
             global::ProtoBuf.ProtoWriter.WriteDouble(factorBase, writer);
             int requiredLocationLevel;
             requiredLocationLevel = obj.requiredLocationLevel;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(requiredLocationLevel, writer);
             int recoilPriceGold;
             recoilPriceGold = obj.recoilPriceGold;
             // Field 9 here is recoilPriceGold, while in the technology type record it is maxLevel.
             // The numbers 9 to 13 map to different members in the two record types.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(recoilPriceGold, writer);
             int recoilTime;
             recoilTime = obj.recoilTime;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(recoilTime, writer);
             int usingTime;
             usingTime = obj.usingTime;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(usingTime, writer);
             int nameResId;
             nameResId = obj.nameResId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(nameResId, writer);
             int descrResId;
             descrResId = obj.descrResId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(descrResId, writer);
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
-}
