@@ -2,7 +2,7 @@
 /// Codes are explicit and jump from 3 to 10, so keep existing numbers when adding entries.
 /// </summary>
 public enum EResponseError {
-	no = 0,
+	success = 0,
 	response_error = 1,
 	access_denied = 2,
 	unknown = 3,

@@ -104,9 +104,9 @@ public  class GameGUI : MonoBehaviour
         Root.Instance.resourcesController.onChangeResourceTarget += OnChangeTargetResource;
         OnChangeTargetResource();
         // Because uiState is already main_game, SwithToGame calls SwitchToGameAction directly
-        // without camera animation. The start-screen teardown and InitWindows are not reached from
-        // here.
+        // without camera animation, so the windows are initialized here.
         uiState = GameState.main_game;
+        InitWindows();
         SwithToGame(GameState.main_game, false);
     }
 

@@ -2,6 +2,7 @@ using UnityEngine;
 
 [System.Flags]
 public enum LogMask {
+    None = 0,
     Default = (1 << 0),
     Network = (1 << 1),
     Connection = (1 << 2),

@@ -883,8 +883,8 @@ public class ResourcesController
 			timeSpan -= actionDurationTimeToEnd;
 			item.actionDateTimeEnd = DateTime.UtcNow;
 			Tick(actionDurationTimeToEnd.TotalSeconds);
-			item.actionDateTimeEnd = item.actionDateTimeEnd + TimeSpan.FromSeconds(item.boosterTypeRecord.recoilTime) - timeSpan;
 			item.state = ETemporaryBoosterState.idle;
+			item.actionDateTimeEnd = item.actionDateTimeEnd + TimeSpan.FromSeconds(item.boosterTypeRecord.recoilTime) - timeSpan;
 			item.Tick();
 		}
 		CalculateTemporaryBoostersFactors();

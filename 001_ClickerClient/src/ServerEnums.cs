@@ -50,7 +50,7 @@ public enum ETimeFormat {
 }
 
 public enum ESharedImage {
-	no = 0,
+	None = 0,
 	location_level_2 = 1,
 	location_level_3 = 2,
 	location_level_4 = 3,

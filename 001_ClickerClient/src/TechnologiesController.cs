@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using ClickerClient.MainBase.RabbitMutationLevels;
-using ClickerClient.MainBase.TechnologyType;
-using ClickerClient.MainBase.TemporaryBoosterTypes;
+using static ClickerClient.MainBase.RabbitMutationLevels;
+using static ClickerClient.MainBase.TechnologyType;
+using static ClickerClient.MainBase.TemporaryBoosterTypes;
 using MyProtoClasses;
 using UnityEngine;
 
@@ -337,7 +337,7 @@ public class TechnologiesController
             remainder = delta - (boosterTypeRecord.priceBase - carrotValue);
             if (remainder >= 0)
             {
-                carrotValue = GameUtils.Clamp(carrotValue + delta, 0, carrotValue);
+                carrotValue = GameUtils.Clamp(carrotValue + delta, 0, boosterTypeRecord.priceBase);
                 state = ETemporaryBoosterState.idle;
             }
             else //недобор
@@ -533,6 +533,7 @@ public class TechnologiesController
 
                 //добавим аддон данное исследование
                 targetTechnologyItem.additionalTechnologies.Add(technologyItem.id, technologyItem);
+                technologyItem.targetTechnology = targetTechnologyItem;
             }
         }
 

@@ -29,7 +29,7 @@ public class UICheckSaveSynchronize : MonoBehaviour
 			return;
 		}
 
-		if (GameControl.GameState == GameState.main_game && GameControl.IsCameraAtMainPlace && UIWindowBase.openWindows.Count == 0)
+		if (GameGUI.GameState == GameState.main_game && GameControl.IsCameraAtMainPlace && UIWindowBase.openWindows.Count == 0)
 		{
 			GameGUI.Instance.synchronizationWindow.Show();
 		}

@@ -13,7 +13,7 @@ public class UICheckSharing : MonoBehaviour
 	{
 		timer = Time.time + 2;
 		// When busy, the check is retried after 2 s.
-		if (GameControl.GameState != GameState.main_game || UIWindowBase.openWindows.Count  > 0 || !GameControl.IsCameraAtMainPlace)
+		if (GameGUI.GameState != GameState.main_game || UIWindowBase.openWindows.Count  > 0 || !GameControl.IsCameraAtMainPlace)
 		{
 			if (!firstCheck)
 				return;

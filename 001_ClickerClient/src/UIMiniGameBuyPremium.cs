@@ -1,6 +1,6 @@
 using UnityEngine;
 using OnePF;
-using ClickerClient.MainBase.SalePacks;
+using static ClickerClient.MainBase.SalePacks;
 
 public class UIMiniGameBuyPremium : UIAnimatedWindow
 {

@@ -41,7 +41,7 @@ public class UIMoveControlsPanel : MonoBehaviour {
     {
         // The first-technology hint runs only in the main game, before the first technologies
         // click, with the camera at its main place.
-        if(GameControl.GameState == GameState.main_game && !Root.Instance.tutorialController.FirstClickedButtonTechnologies && GameControl.IsCameraAtMainPlace)
+        if(GameGUI.GameState == GameState.main_game && !Root.Instance.tutorialController.FirstClickedButtonTechnologies && GameControl.IsCameraAtMainPlace)
         {
             firstTehnologyUnlock.Activate();
         }

@@ -1,7 +1,8 @@
 using UnityEngine;
-using ClickerClient.MainBase;
+using ClickerClient;
+using static ClickerClient.MainBase;
 using System;
-using ClickerClient.MainBase.RabbitMutationLevels;
+using static ClickerClient.MainBase.RabbitMutationLevels;
 
 public class UIMutationWindow : UIAnimatedWindow {
 

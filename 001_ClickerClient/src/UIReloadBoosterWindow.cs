@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// Must be opened through Show. The gold button dereferences item, which is null until Show sets
 /// it.
 /// </summary>
-public class UIReloadBoosterWindow : UIWindowBase
+public class UIReloadBoosterWindow : UIWindowSimple
 {
     public Button buttonReloadForGold;
     public Button buttonReloadForAd;

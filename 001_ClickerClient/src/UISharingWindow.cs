@@ -35,7 +35,7 @@ public class UISharingWindow : UIAnimatedWindow
 	/// </summary>
 	public void Open(SharingWindowType windowType, int value)
 	{
-		sharedImageType = ESharedImage.no;
+		sharedImageType = ESharedImage.None;
 
 		switch (windowType) 
 		{
@@ -108,7 +108,7 @@ public class UISharingWindow : UIAnimatedWindow
 			break;
 		}
 
-		if (sharedImageType == ESharedImage.no)
+		if (sharedImageType == ESharedImage.None)
 			return;
 		
 

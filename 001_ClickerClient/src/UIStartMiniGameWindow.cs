@@ -1,5 +1,5 @@
 using System;
-using ClickerClient.MainBase;
+using static ClickerClient.MainBase;
 using UnityEngine;
 
 public class UIStartMiniGameWindow : UIAnimatedWindow

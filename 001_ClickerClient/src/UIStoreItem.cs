@@ -1,5 +1,5 @@
 using UnityEngine;
-using ClickerClient.MainBase.SalePacks;
+using static ClickerClient.MainBase.SalePacks;
 using OnePF;
 
 public class UIStoreItem : MonoBehaviour

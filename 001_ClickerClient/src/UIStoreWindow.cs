@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
-using ClickerClient.MainBase;
-using ClickerClient.MainBase.SalePacks;
+using ClickerClient;
+using static ClickerClient.MainBase;
+using static ClickerClient.MainBase.SalePacks;
 using UnityEngine;
 
 public class UIStoreWindow : UIAnimatedWindow

@@ -1,7 +1,8 @@
 using System;
-using ClickerClient.MainBase;
-using ClickerClient.MainBase.LocationLevelProperties;
-using ClickerClient.MainBase.RabbitMutationLevels;
+using ClickerClient;
+using static ClickerClient.MainBase;
+using static ClickerClient.MainBase.LocationLevelProperties;
+using static ClickerClient.MainBase.RabbitMutationLevels;
 using UnityEngine;
 
 public class UISyncronizationWindow : UIAnimatedWindow

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ClickerClient.MainBase;
+using static ClickerClient.MainBase;
 
 public class UITechnologiesWindow : UIAnimatedWindow
 {
