@@ -134,11 +134,6 @@ namespace UnityEngine
 			return Host.keys.Contains(key);
 		}
 
-		public static bool GetKey(KeyCode key)
-		{
-			return Host.keys.Contains(key);
-		}
-
 		public static Vector3 mousePosition
 		{
 			get { return Host.mousePosition; }

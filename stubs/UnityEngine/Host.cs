@@ -37,11 +37,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static string pendingScene;
 
-		public static int requestsInFlight
-		{
-			get { return WWW.inFlight; }
-		}
-
 		/// <summary>
 		/// build creates the scene's objects; they get positive instance ids and wake once it
 		/// returns.

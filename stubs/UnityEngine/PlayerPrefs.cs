@@ -26,12 +26,10 @@ namespace UnityEngine
 							for (int n = reader.ReadInt32(); n > 0; n--)
 							{
 								string key = reader.ReadString();
-								switch (reader.ReadByte())
-								{
-									case 0: values[key] = reader.ReadInt32(); break;
-									case 1: values[key] = reader.ReadSingle(); break;
-									default: values[key] = reader.ReadString(); break;
-								}
+								if (reader.ReadByte() == 0)
+									values[key] = reader.ReadInt32();
+								else
+									values[key] = reader.ReadSingle();
 							}
 						}
 					}
@@ -50,11 +48,6 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
 		}
 
-		public static string GetString(string key, string defaultValue = "")
-		{
-			return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
-		}
-
 		public static void SetInt(string key, int value)
 		{
 			Values[key] = value;
@@ -63,26 +56,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value)
 		{
 			Values[key] = value;
-		}
-
-		public static void SetString(string key, string value)
-		{
-			Values[key] = value;
-		}
-
-		public static bool HasKey(string key)
-		{
-			return Values.ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			Values.Remove(key);
-		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
 		}
 
 		/// <summary>
@@ -98,11 +71,15 @@ namespace UnityEngine
 				foreach (KeyValuePair<string, object> pair in values)
 				{
 					writer.Write(pair.Key);
-					switch (pair.Value)
+					if (pair.Value is int i)
 					{
-						case int i: writer.Write((byte)0); writer.Write(i); break;
-						case float f: writer.Write((byte)1); writer.Write(f); break;
-						default: writer.Write((byte)2); writer.Write((string)pair.Value); break;
+						writer.Write((byte)0);
+						writer.Write(i);
+					}
+					else
+					{
+						writer.Write((byte)1);
+						writer.Write((float)pair.Value);
 					}
 				}
 			}

@@ -68,16 +68,6 @@ namespace UnityEngine
 			Loop.SyncTree(gameObject);
 		}
 
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform x = this; x != null; x = x.parentTransform)
-			{
-				if (ReferenceEquals(x, parent))
-					return true;
-			}
-			return false;
-		}
-
 		/// <summary>
 		/// The child of that name, or a path of names separated by '/'.
 		/// </summary>

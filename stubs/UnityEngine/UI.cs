@@ -19,16 +19,6 @@ namespace UnityEngine.Events
 			calls.Add(call);
 		}
 
-		public void RemoveListener(UnityAction call)
-		{
-			calls.Remove(call);
-		}
-
-		public void RemoveAllListeners()
-		{
-			calls.Clear();
-		}
-
 		public void Invoke()
 		{
 			foreach (UnityAction call in calls.ToArray())

@@ -13,7 +13,6 @@ namespace UnityEngine
 	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient();
-		internal static int inFlight;
 
 		readonly CancellationTokenSource cancel = new CancellationTokenSource();
 		volatile bool done;
@@ -31,7 +30,6 @@ namespace UnityEngine
 		{
 			this.url = url;
 			HttpContent content = form == null ? null : form.Content();
-			Interlocked.Increment(ref inFlight);
 			Task.Run(async () =>
 			{
 				try
@@ -50,7 +48,6 @@ namespace UnityEngine
 				}
 				finally
 				{
-					Interlocked.Decrement(ref inFlight);
 					done = true;
 				}
 			});
