@@ -16,7 +16,7 @@ public static class Program
 
 	const string Usage =
 		"usage: Player [--data DIR] [--service-url URL] [--lang LANGUAGE] [--device-id ID]\n" +
-		"              [--account ID:NAME] [--friends ID[:NAME],...] [--resources DIR]\n" +
+		"              [--account ID:NAME] [--friends ID[:NAME],...] [--resources DIR] [--platform NAME]\n" +
 		"commands, one a line on standard input: click NAME, press NAME, release NAME, drag NAME DX [DY],\n" +
 		"swipe DX, key escape, wait SECONDS, show, pause, resume, quit";
 
@@ -125,6 +125,12 @@ public static class Program
 					break;
 				case "--resources":
 					Host.resourcesPath = Path.GetFullPath(value);
+					break;
+				case "--platform":
+					RuntimePlatform platform;
+					if (!Enum.TryParse(value, true, out platform))
+						return false;
+					Host.platform = platform;
 					break;
 				default:
 					return false;
