@@ -69,7 +69,9 @@ public class Root : MonoBehaviour
 		if (pauseStatus)
 		{
 			hideDateTime = DateTime.UtcNow;
-			SaveData(false);
+			// Also sent to the server once its save is known, unless the player has still to
+			// choose between the two.
+			SaveData(serverSaveInfo.isSavedDataGot && !serverSaveInfo.isNeedToSelectSave);
 		}
 		else if ((DateTime.UtcNow - hideDateTime).TotalSeconds > maxHideSeconds)
 		{

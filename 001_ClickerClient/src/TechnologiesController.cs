@@ -233,6 +233,7 @@ public class TechnologiesController
 
             Root.Instance.resourcesController.Gold -= boosterTypeRecord.recoilPriceGold;
             carrotValue = boosterTypeRecord.priceBase;
+            actionDateTimeEnd = DateTime.UtcNow;
             state = ETemporaryBoosterState.idle;
         }
 
@@ -338,6 +339,7 @@ public class TechnologiesController
             if (remainder >= 0)
             {
                 carrotValue = GameUtils.Clamp(carrotValue + delta, 0, boosterTypeRecord.priceBase);
+                actionDateTimeEnd = DateTime.UtcNow;
                 state = ETemporaryBoosterState.idle;
             }
             else //недобор

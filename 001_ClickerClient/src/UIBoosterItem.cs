@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// One booster slot. It shows the timer while the booster is in use or recoils. A tap opens the
-/// reload window while it recoils, and the activate window otherwise.
+/// reload window while it recoils, and makes it the carrot target, and the activate window otherwise.
 /// </summary>
 public class UIBoosterItem : MonoBehaviour
 {
@@ -60,6 +60,9 @@ public class UIBoosterItem : MonoBehaviour
 
 		if (IsRecoil)
 		{
+			// A recoiling booster also becomes the carrot target; a full charge ends its recoil.
+			Root.Instance.technologiesController.targetTemporaryBooster = booster;
+			Root.Instance.resourcesController.resourcesTarget = ResourcesController.EResourcesTarget.temporary_booster;
 			GameGUI.Instance.reloadBoosterWindow.Show(booster);
 		}
 		else

@@ -44,6 +44,9 @@ public static partial class MainScene
 			w.shake = Make<UIShake>(w.gameObject, "shake");
 		});
 
+		// The timer counts down a booster in use, so it shows only with the active content.
+		Window<UIActivateBoosterWindow>(uiRoot, "boosterWindow", w => w.timer = Make<UITimer>(w.contentActive = Make(w.gameObject, "contentActive"), "timer"));
+
 		Window<UIMutationWindow>(uiRoot, "mutationWindow", w =>
 		{
 			// One point per mutation level, each with its "reached" mark as child 0.

@@ -101,10 +101,6 @@ public static class PlayerCommands
 	}
 
 	/// <summary>
-	/// NAME is a path from a root ("a/b/c") or an object's name; the first match in a depth-first
-	/// walk that is active in the hierarchy wins, else the first inactive one.
-	/// </summary>
-	/// <summary>
 	/// NAME is an object's name or the end of its path; "NAME#N" takes the N-th active match.
 	/// </summary>
 	static GameObject Find(string name)
@@ -242,6 +238,9 @@ public static class PlayerCommands
 		UILabel label = t.GetComponent<UILabel>();
 		if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
 			Console.WriteLine("label " + path + ": " + label.text.Replace("\n", "\\n"));
+		UITexture texture = t.GetComponent<UITexture>();
+		if (texture != null && texture.enabled)
+			Console.WriteLine("texture " + path + ": " + (texture.mainTexture == null ? "none" : texture.mainTexture.width + "x" + texture.mainTexture.height));
 		for (int i = 0; i < t.childCount; i++)
 			Show(t.GetChild(i), path + "/");
 	}

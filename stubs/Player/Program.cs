@@ -16,7 +16,7 @@ public static class Program
 
 	const string Usage =
 		"usage: Player [--data DIR] [--service-url URL] [--lang LANGUAGE] [--device-id ID]\n" +
-		"              [--account ID:NAME] [--friends ID[:NAME],...] [--resources DIR] [--platform NAME]\n" +
+		"              [--account ID:NAME[:URL]] [--friends ID[:NAME],...] [--resources DIR] [--platform NAME]\n" +
 		"commands, one a line on standard input: click NAME, press NAME, release NAME, drag NAME DX [DY],\n" +
 		"swipe DX, key escape, wait SECONDS, show, pause, resume, quit";
 
@@ -116,8 +116,12 @@ public static class Program
 					Host.deviceUniqueIdentifier = value;
 					break;
 				case "--account":
-					LocalAccount.Id = IdOf(value);
-					LocalAccount.Name = NameOf(value);
+					// ID:NAME[:URL], the picture's address kept whole.
+					string[] account = value.Split(':', 3);
+					LocalAccount.Id = account[0];
+					LocalAccount.Name = account[account.Length > 1 ? 1 : 0];
+					if (account.Length > 2)
+						LocalAccount.AvatarUrl = account[2];
 					break;
 				case "--friends":
 					foreach (string friend in value.Split(',', StringSplitOptions.RemoveEmptyEntries))

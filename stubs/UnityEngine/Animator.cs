@@ -79,6 +79,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// As in the engine, an Animator that is disabled, or whose object is deactivated, drops its
+		/// state, so the next Play starts over.
+		/// </summary>
+		void OnDisable()
+		{
+			current = null;
+		}
+
+		/// <summary>
 		/// CRC-32 of the name.
 		/// </summary>
 		public static int StringToHash(string name)

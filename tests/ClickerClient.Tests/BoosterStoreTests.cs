@@ -71,48 +71,57 @@ namespace ClickerClient.Tests
 		}
 
 		[Fact]
-		public void BoosterInUseRefusesCarrotsThenRecoilsAndAReloadForGoldRefillsIt()
+		public void BoosterInUseRefusesCarrotsThenRecoilsAndAReloadForGoldMakesItReady()
 		{
 			var run = new PlayerRun();
-			var save = NewSave(5);
+			var save = NewSave(6);
 			save.resourcesController.resourceTarget = 3;
 			save.technologiesController.targetTemporaryBoosterId = 1;
 			save.technologiesController.tempotary_booster_items.Add(new Booster { id = 1, level = 1, state = Use, carrotValue = 50, actionDateTimeEnd = DateTime.UtcNow.AddSeconds(8).ToBinary() });
 			run.Save = save;
-			var shows = PlayerRun.Shows(run.Run(new[] { "wait 1.5", "show", "wait 8", "click boosterClick", "show", "click reloadBoosterWindow/buttonReloadForGold", "show" }));
+			var shows = PlayerRun.Shows(run.Run(new[] { "wait 1.5", "show", "wait 8", "click boosterClick", "show", "drag buttonMainClicker 300", "click reloadBoosterWindow/buttonReloadForGold", "wait 0.5", "show",
+				"click boosterClick", "show", "click boosterWindow/buttonActivate", "show" }));
 
 			Assert.Contains("labelCarrotPerClick: +5", shows[0]);
 			Assert.Contains("labelDescription: Carrot go to rabbits", shows[0]);
 			Assert.Contains("labelCarrotPerClick: +1", shows[1]);
 			Assert.Contains("window uiRoot/reloadBoosterWindow", shows[1]);
+			Assert.Contains("labelDescription: Carrot go to temporary booster", shows[1]);
 			Assert.DoesNotContain("window uiRoot/boosterWindow", shows[1]);
 			Assert.DoesNotContain("window uiRoot/reloadBoosterWindow", shows[2]);
-			Assert.Contains("labelGold: 3", shows[2]);
-			var booster = SavedBooster(run, 1);
-			Assert.Equal(Idle, booster.state);
-			Assert.Equal(200, booster.carrotValue);
-			Assert.InRange(DateTime.FromBinary(booster.actionDateTimeEnd) - DateTime.UtcNow, TimeSpan.FromSeconds(580), TimeSpan.FromSeconds(600));
+			Assert.Contains("labelGold: 4", shows[2]);
+			Assert.DoesNotContain("boosterClick/timer", shows[2]);
+			Assert.Contains("window uiRoot/boosterWindow", shows[3]);
+			Assert.DoesNotContain("window uiRoot/reloadBoosterWindow", shows[3]);
+			Assert.DoesNotContain(shows[3].Split('\n'), l => l.StartsWith("label uiRoot/boosterWindow/") && l.Contains("labelTimer"));
+			Assert.Equal(1, run.Save.resourcesController.goldCount);
+			Assert.Equal(Use, SavedBooster(run, 1).state);
 		}
 
 		[Fact]
-		public void CarrotsChargeTheTargetBoosterUpToItsPriceAndTheRemainderGoesBack()
+		public void TapOnARecoilingBoosterChargesItWithCarrotsAndTheRemainderGoesBack()
 		{
 			var run = new PlayerRun();
-			var save = NewSave(0, new Technology { id = 1, level = 4 });
-			save.resourcesController.resourceTarget = 3;
-			save.technologiesController.targetTemporaryBoosterId = 1;
-			save.technologiesController.tempotary_booster_items.Add(new Booster { id = 1, level = 1, state = Idle, carrotValue = 188 });
+			var save = NewSave(3, new Technology { id = 1, level = 4 });
+			save.technologiesController.tempotary_booster_items.Add(new Booster { id = 1, level = 1, state = Use, actionDateTimeEnd = DateTime.UtcNow.AddSeconds(2).ToBinary() });
 			run.Save = save;
-			var output = run.Run(new[] { "wait 1.5", "show", "click buttonMainClicker", "click buttonMainClicker", "show", "click buttonMainClicker", "click buttonMainClicker", "show" });
+			var commands = new List<string> { "wait 3", "click boosterClick", "wait 0.5", "click reloadBoosterWindow/buttonCloseWindow", "wait 0.5" };
+			commands.AddRange(Enumerable.Repeat("click buttonMainClicker", 39));
+			commands.AddRange(new[] { "show", "click buttonMainClicker", "click buttonMainClicker", "wait 0.5", "show", "click boosterClick", "show" });
+			string output = run.Run(commands);
 
 			var shows = PlayerRun.Shows(output);
-			Assert.Contains("labelProgress: 188/200", shows[0]);
-			Assert.Contains("labelProgress: 198/200", shows[1]);
-			Assert.Contains("labelDescription: Carrot go to rabbits", shows[2]);
+			Assert.Contains("labelDescription: Carrot go to temporary booster", shows[0]);
+			Assert.Contains("labelProgress: 195/200", shows[0]);
+			Assert.Contains("boosterClick/timer", shows[0]);
+			Assert.Contains("labelDescription: Carrot go to rabbits", shows[1]);
+			Assert.DoesNotContain("boosterClick/timer", shows[1]);
+			Assert.Contains("window uiRoot/boosterWindow", shows[2]);
+			Assert.DoesNotContain("window uiRoot/reloadBoosterWindow", shows[2]);
 			save = run.Save;
 			Assert.Equal(200, SavedBooster(run, 1).carrotValue);
 			Assert.Equal(1, save.resourcesController.resourceTarget);
-			Assert.Equal(8, save.resourcesController.carrotCount);
+			Assert.Equal(5, save.resourcesController.carrotCount);
 		}
 
 		[Fact]
@@ -145,7 +154,7 @@ namespace ClickerClient.Tests
 		public void TimeMachineDialSetsHoursAndCostAndTheWarpBuysThatIncome()
 		{
 			var run = new PlayerRun();
-			run.Save = NewSave(200, new Technology { id = 2, level = 10 });
+			run.Save = NewSave(350, new Technology { id = 2, level = 10 });
 			var commands = new List<string> { "wait 1.5", "click buttonTimeMachine" };
 			float x = 0, y = 0;
 			for (int sector = 1; sector <= 12; sector++)
@@ -157,16 +166,19 @@ namespace ClickerClient.Tests
 				x = nx;
 				y = ny;
 			}
-			commands.AddRange(new[] { "click buttonWarp", "wait 7", "show" });
+			commands.AddRange(new[] { "click buttonWarp", "wait 7", "show", "click buttonTimeMachine", "wait 1", "show", "click buttonWarp", "wait 7", "show" });
 
 			var shows = PlayerRun.Shows(run.Run(commands));
 			var costs = shows.Take(12).Select(s => s.Split('\n').Single(l => l.Contains("timeMachineWindow/labelCost")).Split(": ")[1]);
 			Assert.Equal(new[] { "25", "50", "70", "90", "105", "120", "130", "140", "145", "150", "150", "150" }, costs);
 			Assert.Contains("12 [-]", shows[11]);
 			Assert.DoesNotContain("window uiRoot/timeMachineWindow", shows[12]);
+			Assert.Contains("labelGold: 200", shows[13]);
+			Assert.Contains("window uiRoot/timeMachineWindow", shows[13]);
+			Assert.DoesNotContain("window uiRoot/timeMachineWindow", shows[14]);
 			var resources = run.Save.resourcesController;
 			Assert.Equal(50, resources.goldCount);
-			Assert.InRange(resources.rabbitsTotal, 43200, 43200 + 40);
+			Assert.InRange(resources.rabbitsTotal, 2 * 43200, 2 * 43200 + 40);
 		}
 
 		[Fact]

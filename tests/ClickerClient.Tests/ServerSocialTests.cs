@@ -120,6 +120,28 @@ namespace ClickerClient.Tests
 		}
 
 		[Fact]
+		public void GoingToTheBackgroundUploadsTheSaveThatASecondDeviceCanTake()
+		{
+			using (var server = new PlayerRun.Server())
+			{
+				var run = new PlayerRun();
+				run.Save = NewSave(3, false);
+				var commands = new List<string> { "wait 3" };
+				commands.AddRange(Enumerable.Repeat("click buttonMainClicker", 30));
+				commands.AddRange(new[] { "wait 1", "pause", "resume", "wait 2" });
+				run.Run(commands, "--service-url", server.Url);
+				double rabbits = run.Save.resourcesController.rabbitsTotal;
+				Assert.True(rabbits > 100);
+				Assert.Contains("save_game_data device_unique_id=" + Device(run) + ": success user_id=1 rabbits_total=" + rabbits, server.Output);
+
+				var second = new PlayerRun();
+				var shows = PlayerRun.Shows(second.Run(new[] { "wait 3", "show", "click synchronizationWindow/buttonUseServer", "wait 3" }, "--service-url", server.Url, "--device-id", Device(run)));
+				Assert.Contains("window uiRoot/synchronizationWindow", shows[0]);
+				Assert.Equal(rabbits, second.Save.resourcesController.rabbitsTotal);
+			}
+		}
+
+		[Fact]
 		public void SaveChoiceIsOfferedOnlyWhenTheServerHasMoreRabbits()
 		{
 			using (var server = new PlayerRun.Server())
@@ -250,12 +272,16 @@ namespace ClickerClient.Tests
 		}
 
 		[Fact]
-		public void VkProfileShowsTheNickname()
+		public void VkProfileShowsTheNicknameAndThePicture()
 		{
-			var run = VkPlayer();
+			using (var server = new PlayerRun.Server())
+			{
+				var run = VkPlayer();
 
-			var shows = PlayerRun.Shows(run.Run(OpenSettings.Concat(new[] { OpenSocial, "wait 0.5", "show" }), "--account", Vk));
-			Assert.Equal("Ivan Petrov", Label(shows[0], "loginUnloginPanel/labelUserName"));
+				var shows = PlayerRun.Shows(run.Run(OpenSettings.Concat(new[] { OpenSocial, "wait 0.5", "show" }), "--account", Vk + ":" + server.Url + "images/shared_images/location_level_2.jpg"));
+				Assert.Equal("Ivan Petrov", Label(shows[0], "loginUnloginPanel/labelUserName"));
+				Assert.Contains("texture uiRoot/socialSettingsWindow/loginUnloginPanel/userAvatar/texture: 8x8", shows[0]);
+			}
 		}
 
 		[Fact]
