@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// One booster slot. It shows the timer while the booster is in use or recoils. A tap opens the
-/// reload window while it recoils, and makes it the carrot target, and the activate window otherwise.
+/// One booster slot. It shows the timer while the booster is in use or recoils. While it recoils a
+/// tap makes it the carrot target and opens the reload window; otherwise the activate window.
 /// </summary>
 public class UIBoosterItem : MonoBehaviour
 {

@@ -116,7 +116,7 @@ public static class Program
 					Host.deviceUniqueIdentifier = value;
 					break;
 				case "--account":
-					// ID:NAME[:URL], the picture's address kept whole.
+					// ID:NAME[:URL], the picture's address kept whole; a bare ID is also the name.
 					string[] account = value.Split(':', 3);
 					LocalAccount.Id = account[0];
 					LocalAccount.Name = account[account.Length > 1 ? 1 : 0];
@@ -125,7 +125,10 @@ public static class Program
 					break;
 				case "--friends":
 					foreach (string friend in value.Split(',', StringSplitOptions.RemoveEmptyEntries))
-						LocalAccount.Friends.Add(new LocalAccount.Friend { Id = IdOf(friend), Name = NameOf(friend) });
+					{
+						string[] parts = friend.Split(':', 2);
+						LocalAccount.Friends.Add(new LocalAccount.Friend { Id = parts[0], Name = parts[parts.Length - 1] });
+					}
 					break;
 				case "--resources":
 					Host.resourcesPath = Path.GetFullPath(value);
@@ -141,20 +144,6 @@ public static class Program
 			}
 		}
 		return true;
-	}
-
-	/// <summary>
-	/// "ID:NAME" or "ID", whose name is then the id.
-	/// </summary>
-	static string IdOf(string account)
-	{
-		int colon = account.IndexOf(':');
-		return colon < 0 ? account : account.Substring(0, colon);
-	}
-
-	static string NameOf(string account)
-	{
-		return account.Substring(account.IndexOf(':') + 1);
 	}
 
 	/// <summary>
