@@ -7,7 +7,7 @@ using GooglePlayGames;
 
 public class Connection : MonoBehaviour
 {
-	public static string service_url = "http://game-service.example/clicker/";
+	public static string service_url = "https://game-service.example/clicker/";
 	public static Connection Instance = null;
 	public static bool isSocialLinked = false;
 	public static bool isWaitingServerLoginResponse;
@@ -75,7 +75,7 @@ public class Connection : MonoBehaviour
 
 	void Update()
 	{
-		if(isSocialLinked && _need_login_after_fail && _dt_next_attempt_to_login < DateTime.Now)
+		if(_need_login_after_fail && _dt_next_attempt_to_login < DateTime.Now)
 		{
 			_need_login_after_fail = false;
 			Connection.Login();
@@ -298,8 +298,8 @@ public class Connection : MonoBehaviour
 	
 	private static void LoadGameDataResponse(EResponseError error, byte[] data)
 	{
-		Root.Instance.serverSaveInfo.isSavedDataGot = true;
 		if(error != EResponseError.success) return;
+		Root.Instance.serverSaveInfo.isSavedDataGot = true;
 		if(data == null) return;
 
 		try
@@ -373,7 +373,17 @@ public class Connection : MonoBehaviour
 
 		if(onResult != null)
 		{
-			TMsg_ServerResponse response = ProtoUtils.deserialize<TMsg_ServerResponse>(www.bytes, false);
+			TMsg_ServerResponse response;
+			try
+			{
+				response = ProtoUtils.deserialize<TMsg_ServerResponse>(www.bytes, false);
+			}
+			catch(Exception ex)
+			{
+				Log.AddError("Connection.RequestEnumerator() " + ex.Message);
+				onResult(EResponseError.response_error, null);
+				yield break;
+			}
 			onResult((EResponseError)response.error_code, response.proto_dataSpecified ? response.proto_data : null);
 		}
 

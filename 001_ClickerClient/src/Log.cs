@@ -108,7 +108,7 @@ public class Log : MonoBehaviour {
 	/// <summary>
 	/// Деструктор
 	/// </summary>
-	private void Destroy() {
+	private void OnDestroy() {
 		Close();
 	}
 	#endregion
@@ -363,7 +363,7 @@ public class Log : MonoBehaviour {
 			
 			int c = i % 16;
 			if (c == 0 || x) {
-				if (x) {
+				if (x && c != 0) {
 					for (int j = c; j < 16; j++) {
 						sbTxt.Append(".. ");
 					}

@@ -282,14 +282,11 @@ public class MiniGameController : MonoBehaviour
     /// <summary>
     /// Order matters: IsGameOver and IsPause are cleared before UpdateSpeed so the speed is not
     /// left at 0. steps and stepSettingsIndex are reset before CheckStepSettings so the first
-    /// preset is applied again.
+    /// preset is applied again, and the first carrot run is rolled from it.
     /// </summary>
     public void Reload()
     {
         stepSettingsIndex = -1;
-
-        rabbitsTotalOnRoads = Random.Range(rabbitsOnRoadsTotalMin, rabbitsOnRoadsTotalMax + 1);
-        rabbitsDelaySteps = Random.Range(rabbitsOnRoadDelayMin, rabbitsOnRoadDelayMax + 1);
 
         steps = 0;
 
@@ -324,6 +321,8 @@ public class MiniGameController : MonoBehaviour
 
         UpdateSpeed();
         CheckStepSettings();
+        rabbitsTotalOnRoads = Random.Range(rabbitsOnRoadsTotalMin, rabbitsOnRoadsTotalMax + 1);
+        rabbitsDelaySteps = Random.Range(rabbitsOnRoadDelayMin, rabbitsOnRoadDelayMax + 1);
         if (tutorialDone)
             tutorialItem.OnUnuseByPool();
         else
@@ -657,7 +656,6 @@ public class MiniGameController : MonoBehaviour
                 if (setBarrierAfterTutorial)
                 {
                     roadIndex = 1;
-                    setBarrierAfterTutorial = false;
                 }
                 else
                 {
@@ -682,6 +680,7 @@ public class MiniGameController : MonoBehaviour
                     // lane always stays open.
                     barriersIndicies.Add(GameUtils.RepeatInt(0, 2, barriersIndicies[0] - 1, out r));
                 }
+                setBarrierAfterTutorial = false;
 
                 for (int i = 0; i < barriersIndicies.Count; i++)
                 {

@@ -56,6 +56,7 @@ public class MiniGameMovingBarrier : MiniGameItemBase
 
     void OnDestroy()
     {
+        MiniGameController.Instance.onGameStateChange -= OnGameStateChange;
         AudioController.Instance.onEffectsVolumeChange -= OnVolumeChange;
     }
 

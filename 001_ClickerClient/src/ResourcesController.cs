@@ -320,12 +320,13 @@ public class ResourcesController
 
 	/// <summary>
 	/// Subscribes before the first calculation so later technology updates recompute the factors.
+	/// The level's properties come first, as the slot exchange is sized from them.
 	/// </summary>
 	public void Init()
 	{
 		Root.Instance.technologiesController.onUpdate += CalculateTechnologiesFactors;
-		CalculateTechnologiesFactors();
 		InitLevelProperties();
+		CalculateTechnologiesFactors();
 	}
 
 	public void InitLevelProperties()

@@ -680,12 +680,11 @@ public class SocialNetworkController : MonoBehaviour
             if (result.ResultDictionary.ContainsKey("data"))
             {
                 var friends_array = (List<object>)result.ResultDictionary["data"];
-                // An empty list leaves friends_tmp as it was, so GetFriendsInfo works on whatever
-                // it held before.
+                // Cleared even for an empty list, so GetFriendsInfo never sends an earlier fetch's
+                // friends.
+                friends_tmp.Clear();
                 if (friends_array.Count > 0)
                 {
-                    friends_tmp.Clear();
-
                     foreach (var friend_block in friends_array)
                     {
                         var friend_data = (Dictionary<string, object>)friend_block;
@@ -1597,9 +1596,7 @@ public class SocialNetworkController : MonoBehaviour
         catch (Exception e)
         {
             Log.AddError("SocialNetworkController.LoadSharedImage() Error on save image: {0} Message: {1} StackTrace: {2}", shared_image, e.Message, e.StackTrace);
-        }
-        finally
-        {
+            // Only here: a success clears it itself before it starts the next download.
             is_shared_image_loading = false;
         }
     }

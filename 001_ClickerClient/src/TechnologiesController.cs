@@ -109,11 +109,11 @@ public class TechnologiesController
             foreach (var additionalTechnology in additionalTechnologies.Values)
             {
                 // Only multiplier addons count. With addons at factors 2 and 1.5 the combined
-                // multiplier is 3.
+                // multiplier is 3. An addon still at level 0 (factor 0) counts as 1.
                 if (additionalTechnology.technologyTypeRecord.factorType != ETechnologyFactorType.multiplier)
                     continue;
 
-                AdditionalTechnologiesFactor *= additionalTechnology.CurrentLevelFactor;
+                AdditionalTechnologiesFactor *= (additionalTechnology.CurrentLevelFactor > 0.0) ? additionalTechnology.CurrentLevelFactor : 1.0;
             }
 
             CurrentLevelFactorWithAdditionalTechnologies = CurrentLevelFactor * AdditionalTechnologiesFactor;
@@ -484,10 +484,9 @@ public class TechnologiesController
                 item.state = (ETemporaryBoosterState)msgItem.state;
                 item.carrotValue = msgItem.carrotValue;
 
-                // Only a running booster takes its saved end time; an idle one keeps the value the
-                // setter left.
-                if (item.state == ETemporaryBoosterState.use)
-                    item.actionDateTimeEnd = DateTime.FromBinary(msgItem.actionDateTimeEnd);
+                // The saved end time is taken after the state: a running booster's end, or an idle
+                // one's cooldown end.
+                item.actionDateTimeEnd = DateTime.FromBinary(msgItem.actionDateTimeEnd);
 
                 //пересчет статов
                 item.RecalculateFactors();

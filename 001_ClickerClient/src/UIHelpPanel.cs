@@ -137,5 +137,12 @@ public class UIHelpPanel : MonoBehaviour
         SetAllContent(false);
         NGUITools.SetActive(rabbitLevelUpContent, true);
     }
+
+    void OnDestroy(){
+        Root.Instance.resourcesController.onChangeResourceTarget -= OnResourcesControllerStateChange;
+        Root.Instance.resourcesController.onLocationLevelUp -= OnResourcesControllerStateChange;
+        Root.Instance.technologiesController.onMutationUpgrade -= OnMutationUpgrade;
+        Root.Instance.tutorialController.onTutorialChange -= OnTutorialChange;
+    }
         
 }

@@ -30,6 +30,7 @@ public class UIMainButtonSwitch : MonoBehaviour
     /// </summary>
     private float deltaSensivity = 20;
     private float nextTimeDrag;
+    private float dragStartDimention;
     private float timerToGoInCompactState;
 
     private bool isCompact = true;
@@ -240,14 +241,16 @@ public class UIMainButtonSwitch : MonoBehaviour
             return;
         }
 
-        // Result is clamped to plus or minus maxAbsDimention.
-        float newDimention = Mathf.Clamp((step) - mainToggle.localPosition.x, -maxAbsDimention, maxAbsDimention);
+        // The toggle follows the finger from where the drag started, clamped to plus or minus
+        // maxAbsDimention.
+        float newDimention = Mathf.Clamp(dragStartDimention + step, -maxAbsDimention, maxAbsDimention);
         mainToggle.localPosition = (Vector3.right * newDimention);
     }
 
     private void OnDragStart()
     {
         isDrag = true;
+        dragStartDimention = mainToggle.localPosition.x;
     }
 
     private void OnDragEnd()

@@ -38,6 +38,8 @@ public class UIRatingsWindow : UIAnimatedWindow
 		SocialNetworkController.Instance.onLogout+=CheckContent;
 		SocialNetworkController.Instance.onLoginSuccessful+=CheckContent;
 		SocialNetworkController.Instance.onFriendsListLoaded+=OnFriendsListLoaded;
+		// The login state may have changed while the window was closed.
+		CheckContent ();
 	}
 
 	protected override void OnOpenEnd ()

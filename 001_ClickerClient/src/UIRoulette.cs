@@ -172,10 +172,11 @@ public class UIRoulette : MonoBehaviour
 			if (!isFirstValuesInit)
 				currenValue = nextValue;
 			
+			// The pack cycling starts from the pack shown, the previous target.
+			currentPackValue = nextPackValue;
+
 			nextPackValue = Root.Instance.resourcesController.rouletteBonusPack.roulette_order_number;
 			nextValue = Root.Instance.resourcesController.rouletteBonus.order_number;
-
-			currentPackValue = nextPackValue;
 
 			if (isFirstValuesInit) {
 				isFirstValuesInit = false;
@@ -250,9 +251,10 @@ public class UIRoulette : MonoBehaviour
 
 
 				float offset = Time.deltaTime * speed;
-				// The last step lands exactly, and SetToTargetCell snaps the position.
+				// The last step lands exactly: SetToTargetCell snaps the position, so nothing is
+				// left to move.
 				if (offset >= additionalRotation) {
-					offset = additionalRotation;
+					offset = 0;
 					SetToTargetCell ();
 
 				} else {

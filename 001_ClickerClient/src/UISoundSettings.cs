@@ -51,4 +51,10 @@ public class UISoundSettings : UIAnimatedWindow
 		AudioController.EffectsVolume = AudioController.EffectsVolume > 0 ? 0 : 1;
 		AudioController.Instance.SaveToPlayerPrefs ();
 	}
+
+	void OnDestroy()
+	{
+		AudioController.Instance.onEffectsVolumeChange-=OnSoundsChange;
+		AudioController.Instance.onMusicVolumeChange-=OnSoundsChange;
+	}
 }

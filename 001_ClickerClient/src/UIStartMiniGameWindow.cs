@@ -114,4 +114,9 @@ public class UIStartMiniGameWindow : UIAnimatedWindow
             OnAttemptsChange();
         }
     }
+
+    void OnDestroy()
+    {
+        Root.Instance.resourcesController.onMiniGameAttemptsChange -= OnAttemptsChange;
+    }
 }

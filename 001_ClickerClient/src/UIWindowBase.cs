@@ -12,6 +12,10 @@ public abstract class UIWindowBase : MonoBehaviour
     /// one.
     /// </summary>
     public static List<int> openWindows = new List<int>();
+    /// <summary>
+    /// The frame whose Escape an open window has taken already.
+    /// </summary>
+    private static int escapeFrame = -1;
 	public UIButton buttonCloseWindow;
 	public UIWidget background;
 	public bool hideLocationsOnOpen; 
@@ -171,12 +175,15 @@ public abstract class UIWindowBase : MonoBehaviour
 
 	protected void Update()
 	{
-		if (Input.GetKeyDown(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape) && escapeFrame != Time.frameCount)
 		{
 			// With an empty list, IndexOf's -1 equals Count-1, so every window passes. Close
-			// ignores windows that are not opened.
+			// ignores windows that are not opened. An open window takes the key for the frame, so
+			// the one beneath a simple window, which leaves the list at once, stays open.
 			if (openWindows.IndexOf(id) == openWindows.Count - 1 || id == 0)
 			{
+				if (state == EWindowState.opened)
+					escapeFrame = Time.frameCount;
 				CloseByUser();
 			}
 		}

@@ -125,6 +125,22 @@ namespace ClickerClient.Tests
 		}
 
 		[Fact]
+		public void CooldownSavedWhileIdleGoesOnAfterARestart()
+		{
+			var run = new PlayerRun();
+			var save = NewSave(0);
+			DateTime end = DateTime.UtcNow.AddMinutes(5);
+			save.technologiesController.tempotary_booster_items.Add(new Booster { id = 1, level = 1, state = Idle, actionDateTimeEnd = end.ToBinary() });
+			run.Save = save;
+			var shows = PlayerRun.Shows(run.Run(new[] { "wait 1.5", "show", "click boosterClick", "wait 0.5", "show" }));
+
+			Assert.Contains("boosterClick/timer", shows[0]);
+			Assert.Contains("window uiRoot/reloadBoosterWindow", shows[1]);
+			Assert.DoesNotContain("window uiRoot/boosterWindow", shows[1]);
+			Assert.Equal(end, DateTime.FromBinary(SavedBooster(run, 1).actionDateTimeEnd));
+		}
+
+		[Fact]
 		public void MutationResetsProgressButKeepsTotalGoldAndPremium()
 		{
 			var run = new PlayerRun();

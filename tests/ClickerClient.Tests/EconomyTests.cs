@@ -107,7 +107,9 @@ namespace ClickerClient.Tests
 		{
 			var run = new PlayerRun();
 			run.Save = NewSave(1, 0);
-			var commands = Taps(5, "wait 1", "drag buttonMainClicker -300");
+			// The toggle follows the finger from where it is: the first swipe, shorter than its
+			// travel, comes while it still glides in from the middle.
+			var commands = Taps(5, "wait 1", "drag buttonMainClicker -100");
 			commands.AddRange(Taps(3, "wait 0.2", "show", "drag buttonMainClicker 300"));
 			commands.AddRange(new[] { "wait 0.2", "show" });
 
@@ -179,7 +181,7 @@ namespace ClickerClient.Tests
 			run.Save = NewSave(3, 300, (6, 1));
 
 			var shows = PlayerRun.Shows(run.Run(new[] { "wait 1", "show", "click buttonTechnologies", "wait 0.5", "click " + Table + "003_number_002/technologyButton", "wait 0.2", "show" }));
-			Assert.Equal("0", Label(shows[0], "labelCarrotPerSec"));
+			Assert.Equal("25", Label(shows[0], "labelCarrotPerSec"));
 			Assert.Equal("50", Label(shows[1], "labelCarrotPerSec"));
 			Assert.Equal(1, Level(run.Save, 7));
 

@@ -98,12 +98,15 @@ namespace ClickerClient.Tests
 			readonly Process process;
 			readonly System.Text.StringBuilder output = new System.Text.StringBuilder();
 
-			public Server()
+			public Server() : this(FreePort())
 			{
-				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-				listener.Start();
-				int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-				listener.Stop();
+			}
+
+			/// <summary>
+			/// The server on this port, for a player that was pointed at it before it started.
+			/// </summary>
+			public Server(int port)
+			{
 				Url = "http://127.0.0.1:" + port + "/";
 
 				ProcessStartInfo info = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
@@ -136,6 +139,15 @@ namespace ClickerClient.Tests
 			}
 
 			public string Output { get { lock (output) return output.ToString(); } }
+
+			public static int FreePort()
+			{
+				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+				listener.Start();
+				int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+				listener.Stop();
+				return port;
+			}
 
 			public void Dispose()
 			{

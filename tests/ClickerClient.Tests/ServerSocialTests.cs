@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
 using MyProtoClasses;
 using Xunit;
 using static ClickerClient.Tests.MiniGameTests;
@@ -63,6 +65,22 @@ namespace ClickerClient.Tests
 				string userId = Regex.Match(server.Output, "login device_unique_id=" + Device(run) + ": success user_id=(\\d+)").Groups[1].Value;
 				Assert.Contains("load_game_data device_unique_id=" + Device(run) + ": success user_id=" + userId + " no save", server.Output);
 				Assert.Equal(userId, run.Save.lastLoggedinUserId.ToString());
+			}
+		}
+
+		[Fact]
+		public void LoginThatFoundNoServerIsRetriedUntilItAnswers()
+		{
+			int port = PlayerRun.Server.FreePort();
+			var run = new PlayerRun();
+			run.Save = NewSave(3, false);
+
+			var player = Task.Run(() => run.Run(new[] { "wait 16" }, "--service-url", "http://127.0.0.1:" + port + "/"));
+			Thread.Sleep(5000);
+			using (var server = new PlayerRun.Server(port))
+			{
+				Assert.Contains("Connection.LoginResponse() Error: response_error", player.Result);
+				Assert.Contains("load_game_data device_unique_id=" + Device(run) + ": success", server.Output);
 			}
 		}
 
@@ -323,6 +341,19 @@ namespace ClickerClient.Tests
 				var cached = ProtoUtils.deserialize<TMsg_FriendsInfoList>(File.ReadAllBytes(Path.Combine(run.DataDir, "friends_info.dat")), false);
 				Assert.Equal(777, cached.items.Single(f => f.id == "222").rabbits_total);
 			}
+		}
+
+		[Fact]
+		public void RatingsSeenBeforeLinkingOfferTheInviteOnceLinked()
+		{
+			var run = new PlayerRun();
+			run.Save = NewSave(3, false);
+
+			string output = run.Run(OpenSettings.Concat(new[] { "click settingsWindow/buttonRatings", "wait 1", "click ratingWindow/buttonCloseWindow", "wait 1",
+				OpenSocial, "wait 0.5", "click loginUnloginPanel/buttonLoginVK", "wait 1", "click socialSettingsWindow/buttonCloseWindow", "wait 1",
+				"click settingsWindow/buttonRatings", "wait 1", "click ratingWindow/buttonInviteFriend", "wait 1", "show" }), "--account", Vk, "--friends", "333:Oleg Ivanov");
+			Assert.DoesNotContain("not touchable", output);
+			Assert.Contains("window uiRoot/friendsInviteWindow", PlayerRun.Shows(output)[0]);
 		}
 
 		[Fact]

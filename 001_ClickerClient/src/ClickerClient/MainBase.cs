@@ -280,6 +280,7 @@ namespace ClickerClient
 			catch (Exception exc)
 			{
 				var errorMessage = string.Format("MainBase.SaveMainBaseToFile() Error! Message: {0} StackTrace: {1}", exc.Message, exc.StackTrace);
+				Debug.LogError(errorMessage);
 			}
 			finally
 			{
