@@ -100,7 +100,7 @@ namespace MyProtoClasses
 			set
 			{
 				if (value == (_text == null))
-					_text = value ? this.text : (string)null;
+					_text = value ? this.text : null;
 			}
 		}
 		private bool _is_online;

@@ -25,7 +25,7 @@ namespace MyProtoClasses
 		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"proto_data", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public byte[] proto_data
 		{
-			get { return _proto_data ?? (null); }
+			get { return _proto_data; }
 			set { _proto_data = value; }
 		}
 		[global::System.Xml.Serialization.XmlIgnore]
@@ -38,7 +38,7 @@ namespace MyProtoClasses
 			set
 			{
 				if (value == (_proto_data == null))
-					_proto_data = value ? this.proto_data : (byte[])null;
+					_proto_data = value ? this.proto_data : null;
 			}
 		}
 		private global::ProtoBuf.IExtension extensionObject;
