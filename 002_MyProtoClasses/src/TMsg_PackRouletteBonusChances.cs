@@ -27,7 +27,8 @@ namespace MyProtoClasses
             private int _pack_id;
             private int _bonus_id;
             /// <summary>
-            /// A float, while the other non-integer fields in this configuration are double.
+            /// A float, like roulette_chance in the sale packs, while the other non-integer fields
+            /// in this configuration are double.
             /// </summary>
             private float _chance;
             private global::ProtoBuf.IExtension extensionObject;

@@ -13,8 +13,8 @@ namespace MyProtoClasses
 		
 		private int _filledLocationSlots;
 		/// <summary>
-		/// IsRequired means protobuf-net writes this field even when it is zero, and a message
-		/// missing it fails to deserialize.
+		/// IsRequired means protobuf-net writes this field even when it is zero. A message
+		/// missing it still reads, leaving the field at zero.
 		/// </summary>
 		[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"filledLocationSlots", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public int filledLocationSlots

@@ -28,7 +28,7 @@ namespace MyProtoClasses
 				set { _id = value; }
 			}
 			/// <summary>
-			/// Required strings: leaving one null when serializing makes protobuf-net throw, so use
+			/// Required strings, yet a null one is silently left out when serializing, so use
 			/// an empty string where a store has no product.
 			/// </summary>
 			private string _sku;

@@ -3,8 +3,8 @@ using System;
 namespace MyProtoClasses
 {
 	/// <summary>
-	/// Top-level save bundle. Its required nested messages must be non-null when serializing, or
-	/// protobuf-net throws.
+	/// Top-level save bundle. A required nested message left null is not rejected when
+	/// serializing; it is simply left out.
 	/// </summary>
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TMsg_SavedData")]
 	public class TMsg_SavedData : global::ProtoBuf.IExtensible

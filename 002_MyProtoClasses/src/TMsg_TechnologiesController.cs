@@ -188,8 +188,8 @@ namespace MyProtoClasses
 			}
 
 			/// <summary>
-			/// TwosComplement is applied to a double member here; changing the data format would
-			/// alter the bytes written for this field.
+			/// TwosComplement is set on a double member here, but it has no effect: the double is
+			/// written as a fixed 64-bit value whatever the data format.
 			/// </summary>
 			[ProtoMember(4, IsRequired = true, Name=@"carrotValue", DataFormat = DataFormat.TwosComplement)]
 			public double carrotValue
