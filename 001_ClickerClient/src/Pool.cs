@@ -30,19 +30,19 @@ public static class Pool
 		}
 		list.RemoveAll(item => item == null);
 
-		PoolObject obj = list.Find(item => !item.isUsingByPool);
-		isNew = obj == null;
+		PoolObject poolObject = list.Find(item => !item.isUsingByPool);
+		isNew = poolObject == null;
 		if (isNew)
 		{
-			obj = GameUtils.AddChild(parent, prefab).GetComponent<PoolObject>();
-			obj.poolObjectType = type;
-			list.Add(obj);
+			poolObject = GameUtils.AddChild(parent, prefab).GetComponent<PoolObject>();
+			poolObject.poolObjectType = type;
+			list.Add(poolObject);
 		}
 
 		if (setLocalPosition)
-			obj.transform.localPosition = localPosition;
+			poolObject.transform.localPosition = localPosition;
 
-		obj.OnUseByPool();
-		return obj.gameObject;
+		poolObject.OnUseByPool();
+		return poolObject.gameObject;
 	}
 }
