@@ -98,8 +98,8 @@ public class UIFriendsInviteWindow : UIAnimatedWindow {
 
     void FillPage(){
 
-        foreach(UIFriendInviteItem itm in uiFriendsList){
-            NGUITools.SetActive(itm.gameObject, false);
+        foreach(UIFriendInviteItem item in uiFriendsList){
+            NGUITools.SetActive(item.gameObject, false);
         }
 
         int i = 0;
@@ -146,8 +146,8 @@ public class UIFriendsInviteWindow : UIAnimatedWindow {
         for (int i = 0; i < itemsOnPage; i++)
         {
             GameObject go = NGUITools.AddChild(friendsContent, friendItem);
-            UIFriendInviteItem ifi = go.GetComponent<UIFriendInviteItem>();
-            uiFriendsList.Add(ifi);
+            UIFriendInviteItem inviteItem = go.GetComponent<UIFriendInviteItem>();
+            uiFriendsList.Add(inviteItem);
         }
 
         friendsContent.GetComponent<UITable>().repositionNow = true;
