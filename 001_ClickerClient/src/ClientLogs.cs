@@ -26,7 +26,7 @@ public class ClientLogs : MonoBehaviour
 		client_logs_path = Path.Combine(Application.persistentDataPath, "client_logs.dat");
 		LoadData();
 		Add(ELogWindow.none, ELogOperation.application_start);
-		UnityEngine.SceneManagement.SceneManager.activeSceneChanged += SceneManager_activeSceneChanged;
+		UnityEngine.SceneManagement.SceneManager.activeSceneChanged += OnActiveSceneChanged;
 	}
 
 	public static void Add(ELogWindow window, ELogOperation operation, int value_1 = 0, int value_2 = 0, string text = "")
@@ -53,9 +53,9 @@ public class ClientLogs : MonoBehaviour
 		Instance.CreatePackAndSendIfNeed();
 	}
 
-	void SceneManager_activeSceneChanged(UnityEngine.SceneManagement.Scene arg0, UnityEngine.SceneManagement.Scene arg1)
+	void OnActiveSceneChanged(UnityEngine.SceneManagement.Scene previousScene, UnityEngine.SceneManagement.Scene newScene)
 	{
-		Add(ELogWindow.none, ELogOperation.application_load_level, 0, 0, arg1.name);
+		Add(ELogWindow.none, ELogOperation.application_load_level, 0, 0, newScene.name);
 	}
 
 	void Update()
