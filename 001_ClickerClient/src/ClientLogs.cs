@@ -114,7 +114,7 @@ public class ClientLogs : MonoBehaviour
 		}
 		catch (Exception e)
 		{
-			Debug.LogError("ClientLogs.SaveCachedFriends() Error: " + e.Message + " StackTrace: " + e.StackTrace);
+			Debug.LogError("ClientLogs.SaveData() Error: " + e.Message + " StackTrace: " + e.StackTrace);
 		}
 	}
 	
