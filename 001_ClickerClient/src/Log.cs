@@ -248,11 +248,11 @@ public class Log : MonoBehaviour {
 		// The timestamp goes on before both file and console output, e.g. "9:05:03:042".
 		str = DateTime.Now.ToString("H:mm:ss:fff") + " " + str;
 		if (isWriteToFile && fs != null && Utils.FlagsHelper.IsSet<LogMask>(fileMask, mask)) {
-			string tToWrite = str;
+			string fileText = str;
 			if (isEnableStackTrace) {
-				tToWrite += System.Environment.NewLine + System.Environment.StackTrace + System.Environment.NewLine;
+				fileText += System.Environment.NewLine + System.Environment.StackTrace + System.Environment.NewLine;
 			}
-			byte[] data = Encoding.UTF8.GetBytes(tToWrite + System.Environment.NewLine);
+			byte[] data = Encoding.UTF8.GetBytes(fileText + System.Environment.NewLine);
 			fs.Write(data, 0, data.Length);
 			if (isFlushToDisc) {
 				fs.Flush();
@@ -359,12 +359,12 @@ public class Log : MonoBehaviour {
 				sbTxt.Append(". ");
 			}
 			
-			bool x = (i >= data.Length);
+			bool isLastByte = (i >= data.Length);
 			
-			int c = i % 16;
-			if (c == 0 || x) {
-				if (x && c != 0) {
-					for (int j = c; j < 16; j++) {
+			int column = i % 16;
+			if (column == 0 || isLastByte) {
+				if (isLastByte && column != 0) {
+					for (int j = column; j < 16; j++) {
 						sbTxt.Append(".. ");
 					}
 				}
