@@ -55,12 +55,12 @@ public class UIRouletteArm : MonoBehaviour
         // The drag is scaled to a 1920-high reference: on a 960-pixel screen a 100-pixel drag
         // moves the arm 200 units. The clamp to [armMinPosition, 0] lets the arm move only
         // downward.
-        float dimention = Mathf.Clamp(UICamera.currentTouch.totalDelta.y * 1920 / Screen.height, armMinPosition, 0);
-        armFrame.localPosition = Vector3.up * dimention;
+        float offset = Mathf.Clamp(UICamera.currentTouch.totalDelta.y * 1920 / Screen.height, armMinPosition, 0);
+        armFrame.localPosition = Vector3.up * offset;
 
         // Reaching the bottom counts as a pull. The arm starts returning, and later drag events
         // are ignored while goBack is set.
-        if (dimention - armMinPosition < 0.001f)
+        if (offset - armMinPosition < 0.001f)
         {
             goBack = true;
             armIsDraggin = false;
@@ -108,17 +108,17 @@ public class UIRouletteArm : MonoBehaviour
         if (roulette.State == UIRoulette.ERouletteState.waiting_bonus_animation && Time.time > goToTargetPackDelay)
         {
             int dir = targetLocalPosition.y > armFrame.localPosition.y ? 1 : -1;
-            float dimention = 0;
+            float distance = 0;
             if (dir > 0)
             {
-                dimention = (targetLocalPosition.y - armFrame.localPosition.y);
+                distance = (targetLocalPosition.y - armFrame.localPosition.y);
             }
             else
             {
-                dimention = (armFrame.localPosition.y - targetLocalPosition.y);
+                distance = (armFrame.localPosition.y - targetLocalPosition.y);
             }
 
-            if (dimention < 0.001f)
+            if (distance < 0.001f)
             {
                 // Changing state raises onChangeState, so OnRouletteChangeState snaps the arm
                 // exactly onto the target.
@@ -131,7 +131,7 @@ public class UIRouletteArm : MonoBehaviour
                 // step from passing a target that lies away from zero.
                 armFrame.transform.localPosition = Vector3.up
                 * Mathf.Clamp(armFrame.transform.localPosition.y
-                + (Mathf.Clamp01(dimention / 400) * armBonusReturnSpeedMax + armBonusReturnSpeedMin) * Time.deltaTime * dir,
+                + (Mathf.Clamp01(distance / 400) * armBonusReturnSpeedMax + armBonusReturnSpeedMin) * Time.deltaTime * dir,
                 targetLocalPosition.y > 0 ? -targetLocalPosition.y : targetLocalPosition.y,
                 targetLocalPosition.y > 0 ? targetLocalPosition.y : -targetLocalPosition.y);
             }
