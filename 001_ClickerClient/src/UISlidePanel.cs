@@ -7,15 +7,15 @@ public class UISlidePanel : MonoBehaviour
 {
     Transform targetTransform;
 
-    Vector3? dimention;
+    Vector3? offset;
     bool isDisableAfterAnimation;
 
-    public void Show(Transform targetTransform, Vector3? dimention = null, bool isDisableAfterAnimation = false)
+    public void Show(Transform targetTransform, Vector3? offset = null, bool isDisableAfterAnimation = false)
     {
         this.isDisableAfterAnimation = isDisableAfterAnimation;
         NGUITools.SetActive(gameObject, true);
         this.targetTransform = targetTransform;
-        this.dimention = dimention;
+        this.offset = offset;
         enabled = true;
         MoveToTarget();
     }
@@ -51,7 +51,7 @@ public class UISlidePanel : MonoBehaviour
             screenPoint = ScreenUtils.Instance.GetWorldToUiPosition(targetTransform.position);
         }
 
-        transform.localPosition = screenPoint + (dimention.HasValue ? dimention.Value : Vector3.zero);
+        transform.localPosition = screenPoint + (offset.HasValue ? offset.Value : Vector3.zero);
     }
 
     public void Hide()
