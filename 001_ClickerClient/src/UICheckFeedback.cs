@@ -47,12 +47,12 @@ public class UICheckFeedback : MonoBehaviour
 		}
 	}
 
-	void CheckWindow(ref bool flag)
+	void CheckWindow(ref bool isShowed)
 	{
 		if (timer != null)
 		{
 			// Show sets the flag by ref, so the same case does not fire again.
-			GameGUI.Instance.feedBackWindow.Show(ref flag);
+			GameGUI.Instance.feedBackWindow.Show(ref isShowed);
 			timer = null;
 		}
 		else
