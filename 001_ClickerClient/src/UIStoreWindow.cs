@@ -16,22 +16,22 @@ public class UIStoreWindow : UIAnimatedWindow
 
     /// <summary>
     /// Runs only once. Only packs with show_in_game_store get a store item and a roulette chance. A
-    /// repeated pak.id makes items.Add throw.
+    /// repeated pack.id makes items.Add throw.
     /// </summary>
     public void Init()
     {
         if (inited) return;
         inited = true;
 
-        foreach (var pak in MainBase.Instance.sale_packs._sale_packs.Values)
+        foreach (var pack in MainBase.Instance.sale_packs._sale_packs.Values)
         {
-            if (!pak.show_in_game_store) continue;
+            if (!pack.show_in_game_store) continue;
 
             var storeItem = NGUITools.AddChild(content, storeItemPrefab).GetComponent<UIStoreItem>();
-            storeItem.Init(pak);
+            storeItem.Init(pack);
 
-            pack_chances.Add(new RandomController.RandomItem(pak.id, pak.roulette_chance));
-            items.Add(pak.id, storeItem);
+            pack_chances.Add(new RandomController.RandomItem(pack.id, pack.roulette_chance));
+            items.Add(pack.id, storeItem);
         }
 
         roulette.InitPacksList(items);
