@@ -527,11 +527,11 @@ namespace ClickerClient
 			
 			public override void LoadFromProtoPacket(IExtensible proto_class_IExtensible)
 			{
-				var technology_type_pack = proto_class_IExtensible as MyProtoClasses.TMsg_TemporaryBoosterTypes;
-				if (technology_type_pack != null)
+				var temporary_booster_type_pack = proto_class_IExtensible as MyProtoClasses.TMsg_TemporaryBoosterTypes;
+				if (temporary_booster_type_pack != null)
 				{
 					_records.Clear();
-					foreach (var record in technology_type_pack.records)
+					foreach (var record in temporary_booster_type_pack.records)
 					{
 						TemporaryBoosterTypeRecord newrec = new TemporaryBoosterTypeRecord()
 						{
@@ -743,10 +743,10 @@ namespace ClickerClient
 				if (gui_lang_packet_class != null)
 				{
 					_resources.Clear();
-					foreach (var record_Msg_LangResourcesLanguage in gui_lang_packet_class.list_Msg_GuiLangRecord)
+					foreach (var record_Msg_GuiLangRecord in gui_lang_packet_class.list_Msg_GuiLangRecord)
 					{
-						var key = record_Msg_LangResourcesLanguage.name;
-						var value = MainBase.Instance.lang_resources.GetResource(MainBase.lang_id, record_Msg_LangResourcesLanguage.name_res_id);
+						var key = record_Msg_GuiLangRecord.name;
+						var value = MainBase.Instance.lang_resources.GetResource(MainBase.lang_id, record_Msg_GuiLangRecord.name_res_id);
 						// For duplicate names the first entry is kept. Values are resolved for the
 						// lang_id current at load time, so a language switch needs Reload.
 						if (!_resources.ContainsKey(key))
