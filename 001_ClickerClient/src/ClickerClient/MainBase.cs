@@ -435,7 +435,7 @@ namespace ClickerClient
 				{
 					// Ids 71–75 share icon 32, ids 76–78 share 41 and id 79 uses 40; all other ids
 					// use their own. Example: id 77 gives "IconTechnologyId_41".
-					int id_level = id;
+					int icon_id = id;
 
 					switch (id)
 					{
@@ -444,21 +444,21 @@ namespace ClickerClient
 						case 73:
 						case 74:
 						case 75:
-							id_level = 32;
+							icon_id = 32;
 							break;
 
 						case 76:
 						case 77:
 						case 78:
-							id_level = 41;
+							icon_id = 41;
 							break;
 
 						case 79:
-							id_level = 40;
+							icon_id = 40;
 							break;
 					}
 
-					return "IconTechnologyId_" + id_level;
+					return "IconTechnologyId_" + icon_id;
 				}
 			}
 			
