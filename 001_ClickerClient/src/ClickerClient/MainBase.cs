@@ -178,17 +178,17 @@ namespace ClickerClient
 				byte[] mainBaseData = null;
 				TMsg_MainBase savedProto = null;
 				
-				TMsg_MainBase proto = null;
+				TMsg_MainBase bundledProto = null;
 				const string fileName = "main_base_update.data";
-				string FilePath = UnityEngine.Application.persistentDataPath;
-				FilePath = System.IO.Path.Combine(FilePath, fileName);
-				if (System.IO.File.Exists(FilePath))
+				string filePath = UnityEngine.Application.persistentDataPath;
+				filePath = System.IO.Path.Combine(filePath, fileName);
+				if (System.IO.File.Exists(filePath))
 				{
 					System.IO.FileStream streamSaved = null;
 					try
 					{
 						// FileShare.None keeps other opens of the file out while it is read.
-						streamSaved = new System.IO.FileStream(FilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+						streamSaved = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
 						mainBaseData = new byte[streamSaved.Length];
 						streamSaved.Read(mainBaseData, 0, (int)streamSaved.Length);
 						savedProto = ProtoUtils.deserialize<MyProtoClasses.TMsg_MainBase>(mainBaseData, false);
@@ -205,7 +205,7 @@ namespace ClickerClient
 				}
 				else
 				{
-					Log.AddWarning("MainBase.LoadMainBaseFromFile() File not found: {0}", FilePath);
+					Log.AddWarning("MainBase.LoadMainBaseFromFile() File not found: {0}", filePath);
 				}
 				
 				TextAsset mainBaseAssetFile = Resources.Load<TextAsset>("MainBase/" + fileName);
@@ -214,7 +214,7 @@ namespace ClickerClient
 					Debug.LogWarning("MainBase.LoadMainBaseFromFile() Loading default " + mainBaseAssetFile.name);
 					try
 					{
-						proto = ProtoUtils.deserialize<MyProtoClasses.TMsg_MainBase>(mainBaseAssetFile.bytes, false);
+						bundledProto = ProtoUtils.deserialize<MyProtoClasses.TMsg_MainBase>(mainBaseAssetFile.bytes, false);
 					}
 					catch (Exception exc)
 					{
@@ -231,7 +231,7 @@ namespace ClickerClient
 				// The bundled copy replaces the saved one only when both parse and the bundled
 				// version is strictly higher; on equal versions the saved bytes win. Example:
 				// saved version 5 and bundled 6 give the bundled bytes.
-				if (savedProto != null && proto != null && proto.version > savedProto.version)
+				if (savedProto != null && bundledProto != null && bundledProto.version > savedProto.version)
 				{
 					mainBaseData = mainBaseAssetFile.bytes;
 				}
