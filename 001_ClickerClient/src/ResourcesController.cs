@@ -477,31 +477,31 @@ public class ResourcesController
 		technologisCarrotPerClickMultiplierFactor = 1.0;
 		technologisCarrotPerClickSummandFactor = 0.0;
 		Root.Instance.technologiesController.TotalTechnologiesLevel = 0;
-		foreach (TechnologiesController.TechnologyItem value in Root.Instance.technologiesController.items.Values)
+		foreach (TechnologiesController.TechnologyItem technology in Root.Instance.technologiesController.items.Values)
 		{
-			Root.Instance.technologiesController.TotalTechnologiesLevel += value.level;
-			switch (value.technologyTypeRecord.factorTargetType)
+			Root.Instance.technologiesController.TotalTechnologiesLevel += technology.level;
+			switch (technology.technologyTypeRecord.factorTargetType)
 			{
 			case ETechnologyFactorTargetType.carrots_per_sec:
-				switch (value.technologyTypeRecord.factorType)
+				switch (technology.technologyTypeRecord.factorType)
 				{
 				case ETechnologyFactorType.multiplier:
 					// A factor of zero or less counts as 1, so it cannot zero the product.
-					technologisCarrotPerSecMultiplierFactor *= ((value.CurrentLevelFactorWithAdditionalTechnologies > 0.0) ? value.CurrentLevelFactorWithAdditionalTechnologies : 1.0);
+					technologisCarrotPerSecMultiplierFactor *= ((technology.CurrentLevelFactorWithAdditionalTechnologies > 0.0) ? technology.CurrentLevelFactorWithAdditionalTechnologies : 1.0);
 					break;
 				case ETechnologyFactorType.summand:
-					technologisCarrotPerSecSummandFactor += value.CurrentLevelFactorWithAdditionalTechnologies;
+					technologisCarrotPerSecSummandFactor += technology.CurrentLevelFactorWithAdditionalTechnologies;
 					break;
 				}
 				break;
 			case ETechnologyFactorTargetType.carrots_per_click:
-				switch (value.technologyTypeRecord.factorType)
+				switch (technology.technologyTypeRecord.factorType)
 				{
 				case ETechnologyFactorType.multiplier:
-					technologisCarrotPerClickMultiplierFactor *= ((value.CurrentLevelFactorWithAdditionalTechnologies > 0.0) ? value.CurrentLevelFactorWithAdditionalTechnologies : 1.0);
+					technologisCarrotPerClickMultiplierFactor *= ((technology.CurrentLevelFactorWithAdditionalTechnologies > 0.0) ? technology.CurrentLevelFactorWithAdditionalTechnologies : 1.0);
 					break;
 				case ETechnologyFactorType.summand:
-					technologisCarrotPerClickSummandFactor += value.CurrentLevelFactorWithAdditionalTechnologies;
+					technologisCarrotPerClickSummandFactor += technology.CurrentLevelFactorWithAdditionalTechnologies;
 					break;
 				}
 				break;
@@ -514,7 +514,7 @@ public class ResourcesController
 
 	public TMsg_ResourcesController GetProtoClass()
 	{
-		TMsg_ResourcesController tMsg_ResourcesController = new TMsg_ResourcesController
+		TMsg_ResourcesController msg = new TMsg_ResourcesController
 		{
 			carrotCount = Carrot,
 			carrotForLevelUp = carrotForLevelUp,
@@ -533,15 +533,15 @@ public class ResourcesController
 		// DateTime.ToBinary, which keeps their Kind.
 		if (IsRouletteBonusActive())
 		{
-			tMsg_ResourcesController.currentRouletteBonusPackId = rouletteBonusPack.id;
-			tMsg_ResourcesController.currentRouletteBonusId = rouletteBonus.id;
-			tMsg_ResourcesController.currentRouletteBonusDtEnd = dt_roulette_bonus_end.ToBinary();
+			msg.currentRouletteBonusPackId = rouletteBonusPack.id;
+			msg.currentRouletteBonusId = rouletteBonus.id;
+			msg.currentRouletteBonusDtEnd = dt_roulette_bonus_end.ToBinary();
 		}
 		if (miniGameFreeAttemptDt.HasValue)
 		{
-			tMsg_ResourcesController.nextMiniGameFreeAttemptDt = miniGameFreeAttemptDt.Value.ToBinary();
+			msg.nextMiniGameFreeAttemptDt = miniGameFreeAttemptDt.Value.ToBinary();
 		}
-		return tMsg_ResourcesController;
+		return msg;
 	}
 
 	public void UpdateFromPacket(TMsg_ResourcesController msg)
@@ -584,49 +584,49 @@ public class ResourcesController
 
 	public void CalculateTemporaryBoostersFactors()
 	{
-		bool flag = false;
+		bool isMegaClickFound = false;
 		temporaryBoosterCarrotPerSecMultiplierFactor = 1.0;
 		temporaryBoosterCarrotPerSecSummandFactor = 0.0;
 		temporaryBoosterCarrotPerClickMultiplierFactor = 1.0;
 		temporaryBoosterCarrotPerClickSummandFactor = 0.0;
-		foreach (TechnologiesController.TemporaryBoosterItem value in Root.Instance.technologiesController.temporary_boosters.Values)
+		foreach (TechnologiesController.TemporaryBoosterItem booster in Root.Instance.technologiesController.temporary_boosters.Values)
 		{
-			if (value.state != ETemporaryBoosterState.use)
+			if (booster.state != ETemporaryBoosterState.use)
 			{
 				continue;
 			}
-			switch (value.boosterTypeRecord.factorTargetType)
+			switch (booster.boosterTypeRecord.factorTargetType)
 			{
 			case ETechnologyFactorTargetType.carrots_per_sec:
-				switch (value.boosterTypeRecord.factorType)
+				switch (booster.boosterTypeRecord.factorType)
 				{
 				case ETechnologyFactorType.multiplier:
-					temporaryBoosterCarrotPerSecMultiplierFactor *= ((value.CurrentLevelFactor > 0.0) ? value.CurrentLevelFactor : 1.0);
+					temporaryBoosterCarrotPerSecMultiplierFactor *= ((booster.CurrentLevelFactor > 0.0) ? booster.CurrentLevelFactor : 1.0);
 					break;
 				case ETechnologyFactorType.summand:
-					temporaryBoosterCarrotPerSecSummandFactor += value.CurrentLevelFactor;
+					temporaryBoosterCarrotPerSecSummandFactor += booster.CurrentLevelFactor;
 					break;
 				}
 				break;
 			case ETechnologyFactorTargetType.carrots_per_click:
-				switch (value.boosterTypeRecord.factorType)
+				switch (booster.boosterTypeRecord.factorType)
 				{
 				case ETechnologyFactorType.multiplier:
-					temporaryBoosterCarrotPerClickMultiplierFactor *= ((value.CurrentLevelFactor > 0.0) ? value.CurrentLevelFactor : 1.0);
+					temporaryBoosterCarrotPerClickMultiplierFactor *= ((booster.CurrentLevelFactor > 0.0) ? booster.CurrentLevelFactor : 1.0);
 					// Mega click is on while any per-click booster is in use. Its end time comes
 					// from the first such booster met in the dictionary order.
-					if (!flag)
+					if (!isMegaClickFound)
 					{
-						flag = true;
-						dtMegaClickEnd = value.actionDateTimeEnd;
+						isMegaClickFound = true;
+						dtMegaClickEnd = booster.actionDateTimeEnd;
 					}
 					break;
 				case ETechnologyFactorType.summand:
-					temporaryBoosterCarrotPerClickSummandFactor += value.CurrentLevelFactor;
-					if (!flag)
+					temporaryBoosterCarrotPerClickSummandFactor += booster.CurrentLevelFactor;
+					if (!isMegaClickFound)
 					{
-						flag = true;
-						dtMegaClickEnd = value.actionDateTimeEnd;
+						isMegaClickFound = true;
+						dtMegaClickEnd = booster.actionDateTimeEnd;
 					}
 					break;
 				}
@@ -634,9 +634,9 @@ public class ResourcesController
 			}
 		}
 		// Fires only when the state flips.
-		if (IsMegaClickActive != flag)
+		if (IsMegaClickActive != isMegaClickFound)
 		{
-			IsMegaClickActive = flag;
+			IsMegaClickActive = isMegaClickFound;
 			if (onMegaClickActivateChange != null)
 			{
 				onMegaClickActivateChange();
