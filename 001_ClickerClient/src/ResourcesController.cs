@@ -699,14 +699,14 @@ public class ResourcesController
 		case EResourcesTarget.rabbits:
 			if (LocationCarrot >= currentLocationRabbitSlotVsCarrotExchangeValue)
 			{
-				double num2 = Math.Truncate(LocationCarrot / currentLocationRabbitSlotVsCarrotExchangeValue);
-				num2 = Math.Min(num2, (double)(currentLocationLevelProperties.rabbitsSlots - FilledSlotsOnLocation));
-				if (num2 < 0.0)
+				double slotsToFill = Math.Truncate(LocationCarrot / currentLocationRabbitSlotVsCarrotExchangeValue);
+				slotsToFill = Math.Min(slotsToFill, currentLocationLevelProperties.rabbitsSlots - FilledSlotsOnLocation);
+				if (slotsToFill < 0.0)
 				{
-					num2 = 0.0;
+					slotsToFill = 0.0;
 				}
-				LocationCarrot -= num2 * currentLocationRabbitSlotVsCarrotExchangeValue;
-				FilledSlotsOnLocation += (int)num2;
+				LocationCarrot -= slotsToFill * currentLocationRabbitSlotVsCarrotExchangeValue;
+				FilledSlotsOnLocation += (int)slotsToFill;
 				if (IsRabbitsMaxValue() || LocationCarrot < 0.0)
 				{
 					LocationCarrot = 0.0;
@@ -714,9 +714,9 @@ public class ResourcesController
 			}
 			if (Carrot >= currentRabbitVsCarrotExchangeValue)
 			{
-				double value = Math.Truncate(Carrot / currentRabbitVsCarrotExchangeValue);
-				Carrot -= value * currentRabbitVsCarrotExchangeValue;
-				IncOrDecRabbitsValue(value);
+				double newRabbits = Math.Truncate(Carrot / currentRabbitVsCarrotExchangeValue);
+				Carrot -= newRabbits * currentRabbitVsCarrotExchangeValue;
+				IncOrDecRabbitsValue(newRabbits);
 			}
 			break;
 		case EResourcesTarget.new_level:
