@@ -452,12 +452,12 @@ public class ResourcesController
 		// income. Example: 10 carrots/s, 5 slots and 20 carrots per rabbit give 10*300/(5*20) = 30
 		// rabbits per slot. The result is clamped to 1..maxRabbitsOnSlot, so a zero income still
 		// costs one rabbit per slot.
-		RabbitsVsLocationSlotExchangeValue = Math.Truncate(currentCarrotValuePerSecond * (double)locationFillTime / ((double)currentLocationLevelProperties.rabbitsSlots * currentRabbitVsCarrotExchangeValue));
+		RabbitsVsLocationSlotExchangeValue = Math.Truncate(currentCarrotValuePerSecond * locationFillTime / (currentLocationLevelProperties.rabbitsSlots * currentRabbitVsCarrotExchangeValue));
 		if (RabbitsVsLocationSlotExchangeValue < 1.0)
 		{
 			RabbitsVsLocationSlotExchangeValue = 1.0;
 		}
-		if (RabbitsVsLocationSlotExchangeValue > (double)currentLocationLevelProperties.maxRabbitsOnSlot)
+		if (RabbitsVsLocationSlotExchangeValue > currentLocationLevelProperties.maxRabbitsOnSlot)
 		{
 			RabbitsVsLocationSlotExchangeValue = currentLocationLevelProperties.maxRabbitsOnSlot;
 		}
@@ -667,7 +667,7 @@ public class ResourcesController
 			{
 				CarrotsForClickPerSecondAvg += item;
 			}
-			CarrotsForClickPerSecondAvg /= (double)clicksPerSec.Count;
+			CarrotsForClickPerSecondAvg /= clicksPerSec.Count;
 		}
 		if (onTick != null)
 		{
