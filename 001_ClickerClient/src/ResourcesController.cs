@@ -855,42 +855,41 @@ public class ResourcesController
 		}
 		carrotsAddedAfterSomeTime = 0.0;
 		Gold -= timeWarpCost;
-		double num = (double)hours * 60.0 * 60.0;
-		List<TechnologiesController.TemporaryBoosterItem> list = new List<TechnologiesController.TemporaryBoosterItem>();
-		TimeSpan timeSpan = TimeSpan.FromSeconds(num);
-		foreach (TechnologiesController.TemporaryBoosterItem value2 in Root.Instance.technologiesController.temporary_boosters.Values)
+		List<TechnologiesController.TemporaryBoosterItem> endingBoosters = new List<TechnologiesController.TemporaryBoosterItem>();
+		TimeSpan warpTimeLeft = TimeSpan.FromSeconds(hours * 60.0 * 60.0);
+		foreach (TechnologiesController.TemporaryBoosterItem booster in Root.Instance.technologiesController.temporary_boosters.Values)
 		{
-			if (value2.state == ETemporaryBoosterState.use && value2.GetActionDurationTimeToEnd() < timeSpan)
+			if (booster.state == ETemporaryBoosterState.use && booster.GetActionDurationTimeToEnd() < warpTimeLeft)
 			{
-				list.Add(value2);
+				endingBoosters.Add(booster);
 				continue;
 			}
-			value2.actionDateTimeEnd -= timeSpan;
+			booster.actionDateTimeEnd -= warpTimeLeft;
 		}
-		list.Sort(Root.Instance.temporaryItemsWarpComparer);
-		TimeSpan zero = TimeSpan.Zero;
+		endingBoosters.Sort(Root.Instance.temporaryItemsWarpComparer);
+		TimeSpan passedTime = TimeSpan.Zero;
 		// Each expiring booster is ticked for its remaining time with its factor still applied,
 		// then set idle. Its recoil end is pulled back by the warp time still left. Example: a 2 h
 		// warp with a booster that has 30 min left ticks 30 min boosted, then 90 min without it.
-		foreach (TechnologiesController.TemporaryBoosterItem item in list)
+		foreach (TechnologiesController.TemporaryBoosterItem item in endingBoosters)
 		{
 			// Subtracts the time already used up by boosters that ended earlier in this warp,
 			// before reading this booster's remaining duration.
-			item.actionDateTimeEnd -= zero;
+			item.actionDateTimeEnd -= passedTime;
 			TimeSpan actionDurationTimeToEnd = item.GetActionDurationTimeToEnd();
 			Root.Instance.resourcesController.CalculateTemporaryBoostersFactors();
 			Root.Instance.resourcesController.CalculateFactors();
-			zero += actionDurationTimeToEnd;
-			timeSpan -= actionDurationTimeToEnd;
+			passedTime += actionDurationTimeToEnd;
+			warpTimeLeft -= actionDurationTimeToEnd;
 			item.actionDateTimeEnd = DateTime.UtcNow;
 			Tick(actionDurationTimeToEnd.TotalSeconds);
 			item.state = ETemporaryBoosterState.idle;
-			item.actionDateTimeEnd = item.actionDateTimeEnd + TimeSpan.FromSeconds(item.boosterTypeRecord.recoilTime) - timeSpan;
+			item.actionDateTimeEnd = item.actionDateTimeEnd + TimeSpan.FromSeconds(item.boosterTypeRecord.recoilTime) - warpTimeLeft;
 			item.Tick();
 		}
 		CalculateTemporaryBoostersFactors();
 		CalculateFactors();
-		Tick(timeSpan.TotalSeconds);
+		Tick(warpTimeLeft.TotalSeconds);
 		carrotsCount = carrotsAddedAfterSomeTime;
 		return true;
 	}
