@@ -188,9 +188,9 @@ public class MiniGameController : MonoBehaviour
         {
             // Three road parts stacked roadSpriteSize apart from y -1000. MiniGameRoadPart wraps
             // by exactly three sprite heights, so this count must stay 3.
-            MiniGameRoadPart objG = GameUtils.AddChild(content, roadPrefab, true, new Vector3(0, -1000 + (i * roadPrefab.GetComponent<MiniGameRoadPart>().roadSpriteSize))).GetComponent<MiniGameRoadPart>();
-            roads.Add(objG);
-            objG.SetSeparator();
+            MiniGameRoadPart road = GameUtils.AddChild(content, roadPrefab, true, new Vector3(0, -1000 + (i * roadPrefab.GetComponent<MiniGameRoadPart>().roadSpriteSize))).GetComponent<MiniGameRoadPart>();
+            roads.Add(road);
+            road.SetSeparator();
         }
         UpdateSpeed();
 
@@ -376,12 +376,12 @@ public class MiniGameController : MonoBehaviour
     public int GetBarrierSpriteIndex()
     {
         int result = 0;
-        RandomController.RandomItemBase outRandomItem;
+        RandomController.RandomItemBase randomItem;
 
-        RandomController.GetRandomItemByChance(barrierSpritesChances, out outRandomItem);
+        RandomController.GetRandomItemByChance(barrierSpritesChances, out randomItem);
         // Falls back to sprite 0 when no item is returned.
-        if (outRandomItem != null)
-            result = outRandomItem.id;
+        if (randomItem != null)
+            result = randomItem.id;
 
         return result;
     }
@@ -528,34 +528,32 @@ public class MiniGameController : MonoBehaviour
 
         if (rabbitsDelaySteps > 0)
         {
-            // Epic rock fall, queued when a carrot run ended. It places r rocks on consecutive
-            // steps ahead and skips the same r steps so nothing else lands among them.
+            // Epic rock fall, queued when a carrot run ended. It places rockCount rocks on
+            // consecutive steps ahead and skips as many steps so nothing else lands among them.
             if (rockFall)
             {
                 rockFall = false;
-                int r = Random.Range(epicRockFallCountMin, epicRockFallCountMax + 1);
-                rockFallDelay = r;
+                int rockCount = Random.Range(epicRockFallCountMin, epicRockFallCountMax + 1);
+                rockFallDelay = rockCount;
                 int rockFallRoadIndex = Random.Range(0, 3);
-                for (int i = 1; i <= r; i++)
+                for (int i = 1; i <= rockCount; i++)
                 {
-                    int s = step + i; 
-                    Vector3 v = GetRockFallPosition(GetRoadPosition(rockFallRoadIndex, s));
+                    Vector3 position = GetRockFallPosition(GetRoadPosition(rockFallRoadIndex, step + i));
 
                     bool useNow;
-                    MiniGameItemBase t = Pool.GetObject(Pool.EPoolObject.mini_game_moving_barrier, 0, content, movingBarrierPrefab, out useNow).GetComponent<MiniGameItemBase>();
-                    items.Add(t);
-                    t.CurrentSpeed = currentSpeed;
-                    t.additionalSpeed = movingObjectAdditionalSpeed;
-                    t.transform.localPosition = v;
+                    MiniGameItemBase rock = Pool.GetObject(Pool.EPoolObject.mini_game_moving_barrier, 0, content, movingBarrierPrefab, out useNow).GetComponent<MiniGameItemBase>();
+                    items.Add(rock);
+                    rock.CurrentSpeed = currentSpeed;
+                    rock.additionalSpeed = movingObjectAdditionalSpeed;
+                    rock.transform.localPosition = position;
                     int repeatCount;
                     // The rock lane walks one lane per rock: 0 goes to 1, 2 goes to 1, and 1 goes
                     // to 0 or 2 at random.
                     rockFallRoadIndex = GameUtils.RepeatInt(0, 2, rockFallRoadIndex + (rockFallRoadIndex == 0 ? 1 : (rockFallRoadIndex == 2 ? -1 : GameUtils.RandomSign())), out repeatCount);
                     // Only the last rock plays the rolling sound.
-                    if (i == r)
+                    if (i == rockCount)
                     {
-                        MiniGameMovingBarrier m = t as MiniGameMovingBarrier;
-                        m.PlaySound();
+                        (rock as MiniGameMovingBarrier).PlaySound();
                     }
                 }
                     
@@ -575,8 +573,8 @@ public class MiniGameController : MonoBehaviour
                 // with wrap in 0..2.
                 if (rabbitsRoadIndex == lastRabbitSpawnedRoadIndex)
                 {
-                    int r;
-                    rabbitsRoadIndex = GameUtils.RepeatInt(0, 2, rabbitsRoadIndex + GameUtils.RandomSign(), out r);
+                    int repeatCount;
+                    rabbitsRoadIndex = GameUtils.RepeatInt(0, 2, rabbitsRoadIndex + GameUtils.RandomSign(), out repeatCount);
                 }
             }
             // Remembers the carrot lane one step before a barrier so the gold carrot can avoid it.
@@ -666,8 +664,8 @@ public class MiniGameController : MonoBehaviour
                     // wrap, so 0 becomes 2.
                     if (roadIndex == lastRabbitSpawnedRoadIndex && rabbitIsSpawned)
                     {
-                        int r;
-                        roadIndex = GameUtils.RepeatInt(0, 2, roadIndex - 1, out r);
+                        int repeatCount;
+                        roadIndex = GameUtils.RepeatInt(0, 2, roadIndex - 1, out repeatCount);
                     }
                 }
 
@@ -675,10 +673,10 @@ public class MiniGameController : MonoBehaviour
                 barriersIndicies.Add(roadIndex);
                 if (Random.value <= doubleBarrierSpawnChance && !setBarrierAfterTutorial)
                 {
-                    int r;
+                    int repeatCount;
                     // The second barrier is one lane left of the first: (0,2), (1,0) or (2,1). One
                     // lane always stays open.
-                    barriersIndicies.Add(GameUtils.RepeatInt(0, 2, barriersIndicies[0] - 1, out r));
+                    barriersIndicies.Add(GameUtils.RepeatInt(0, 2, barriersIndicies[0] - 1, out repeatCount));
                 }
                 setBarrierAfterTutorial = false;
 
