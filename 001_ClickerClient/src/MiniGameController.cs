@@ -613,29 +613,30 @@ public class MiniGameController : MonoBehaviour
             if (Random.value <= singleRockFallChance && !setBarrierAfterTutorial && lastSpawnedBarrier != null)
             {
                 bool useNow;
-                int barrierIndex = 0;
+                int freeRoadIndex = 0;
                 // Takes the first lane not used by the last barrier row. That row holds at most
                 // two lanes, so one is always free.
                 for (int i = 0; i < 3; i++)
                 {
                     if (!barriersIndicies.Contains(i))
                     {
-                        barrierIndex = i;
+                        freeRoadIndex = i;
                         break;
                     }
                 }
-                Vector3 t = GetRoadPosition(barrierIndex, (step - 1));
-                float ys = t.y - lastSpawnedBarrier.transform.localPosition.y;
-                // t.y - ys equals the barrier's y, so the rock starts one step above that barrier.
-                t.y = t.y - ys + stepSize;
-                t = GetRockFallPosition(t);
-                MiniGameItemBase objG = Pool.GetObject(Pool.EPoolObject.mini_game_moving_barrier, 0, content, movingBarrierPrefab, out useNow).GetComponent<MiniGameItemBase>();
-                (objG as MiniGameMovingBarrier).PlaySound();
-                items.Add(objG);
-                objG.CurrentSpeed = currentSpeed;
-                objG.additionalSpeed = movingObjectAdditionalSpeed;
+                Vector3 rockPosition = GetRoadPosition(freeRoadIndex, (step - 1));
+                float heightAboveBarrier = rockPosition.y - lastSpawnedBarrier.transform.localPosition.y;
+                // rockPosition.y - heightAboveBarrier equals the barrier's y, so the rock starts one
+                // step above that barrier.
+                rockPosition.y = rockPosition.y - heightAboveBarrier + stepSize;
+                rockPosition = GetRockFallPosition(rockPosition);
+                MiniGameItemBase rock = Pool.GetObject(Pool.EPoolObject.mini_game_moving_barrier, 0, content, movingBarrierPrefab, out useNow).GetComponent<MiniGameItemBase>();
+                (rock as MiniGameMovingBarrier).PlaySound();
+                items.Add(rock);
+                rock.CurrentSpeed = currentSpeed;
+                rock.additionalSpeed = movingObjectAdditionalSpeed;
 
-                objG.transform.localPosition = t;
+                rock.transform.localPosition = rockPosition;
                 stepsForNextBarrier = UnityEngine.Random.Range(stepsForBarrierMin, stepsForBarrierMax + 1);
                 lastSpawnedBarrier = null;
             }
