@@ -584,9 +584,9 @@ public class MiniGameController : MonoBehaviour
             rabbitsOnOneRoad--;
 
             bool useNow;
-            MiniGameItemBase obj = Pool.GetObject(Pool.EPoolObject.mini_game_simple_carrot, 0, content, carrotPrefab, out useNow, true, GetRoadPosition(rabbitsRoadIndex, step)).GetComponent<MiniGameItemBase>();
-            items.Add(obj);
-            obj.CurrentSpeed = currentSpeed;
+            MiniGameItemBase carrot = Pool.GetObject(Pool.EPoolObject.mini_game_simple_carrot, 0, content, carrotPrefab, out useNow, true, GetRoadPosition(rabbitsRoadIndex, step)).GetComponent<MiniGameItemBase>();
+            items.Add(carrot);
+            carrot.CurrentSpeed = currentSpeed;
             rabbitIsSpawned = true;
             lastRabbitSpawnedRoadIndex = rabbitsRoadIndex;
 
@@ -683,13 +683,13 @@ public class MiniGameController : MonoBehaviour
 
                 for (int i = 0; i < barriersIndicies.Count; i++)
                 {
-                    Vector3 v = GetRoadPosition(barriersIndicies[i], step);
-                    MiniGameItemBase obj = Pool.GetObject(Pool.EPoolObject.mini_game_barrier, 0, content, barrierPrefab, out useNow, true, v).GetComponent<MiniGameItemBase>();
-                    items.Add(obj);
-                    obj.CurrentSpeed = currentSpeed;
+                    Vector3 position = GetRoadPosition(barriersIndicies[i], step);
+                    MiniGameItemBase barrier = Pool.GetObject(Pool.EPoolObject.mini_game_barrier, 0, content, barrierPrefab, out useNow, true, position).GetComponent<MiniGameItemBase>();
+                    items.Add(barrier);
+                    barrier.CurrentSpeed = currentSpeed;
 
                     // With a pair, this keeps the second barrier.
-                    lastSpawnedBarrier = obj as MiniGameBarrier;
+                    lastSpawnedBarrier = barrier as MiniGameBarrier;
                 }
 
                 // The gold carrot always goes in a barrier lane, one step nearer the craft than
@@ -734,10 +734,10 @@ public class MiniGameController : MonoBehaviour
                     }
                     if (goldCarrotRoadIndex >= 0)
                     {
-                        Vector3 v = GetRoadPosition(goldCarrotRoadIndex, step - 1);
-                        MiniGameItemBase obj = Pool.GetObject(Pool.EPoolObject.mini_game_gold_carrot, 0, content, goldCarrotPrefab, out useNow, true, v).GetComponent<MiniGameItemBase>();
-                        items.Add(obj);
-                        obj.CurrentSpeed = currentSpeed;
+                        Vector3 position = GetRoadPosition(goldCarrotRoadIndex, step - 1);
+                        MiniGameItemBase goldCarrot = Pool.GetObject(Pool.EPoolObject.mini_game_gold_carrot, 0, content, goldCarrotPrefab, out useNow, true, position).GetComponent<MiniGameItemBase>();
+                        items.Add(goldCarrot);
+                        goldCarrot.CurrentSpeed = currentSpeed;
                         goldCarrotRoadIndex = -1;
                     }
                     // The remembered lane is used for one gold carrot only.
