@@ -103,26 +103,26 @@ public class UIRoulette : MonoBehaviour
 		int firstValue = 0;
 
 		//создание колеса
-		foreach(ClickerClient.MainBase.RouletteBonuses.RouletteBonusRecord r in ClickerClient.MainBase.Instance.roulette_bonuses._records.Values)
+		foreach(ClickerClient.MainBase.RouletteBonuses.RouletteBonusRecord record in ClickerClient.MainBase.Instance.roulette_bonuses._records.Values)
 		{
-			UIRouletteBonusItem ri = wrapContent.AddChild(wrapContent.gameObject,bonusItemPrefab,r.order_number).GetComponent<UIRouletteBonusItem>();
-			ri.name += "_id:"+r.id.ToString("000");
+			UIRouletteBonusItem slot = wrapContent.AddChild(wrapContent.gameObject,bonusItemPrefab,record.order_number).GetComponent<UIRouletteBonusItem>();
+			slot.name += "_id:"+record.id.ToString("000");
 
-			ri.labelBonusValue.text = r.bonus_value.ToString();
+			slot.labelBonusValue.text = record.bonus_value.ToString();
 
-			if (countMax < r.order_number)
-				countMax = r.order_number;
+			if (countMax < record.order_number)
+				countMax = record.order_number;
 
 			// Add throws on a duplicate order_number. The colour loop below also reads keys
 			// 1..Count, so order numbers must run 1..N with no gaps.
-			rouletteSlots.Add (r.order_number, ri);
+			rouletteSlots.Add (record.order_number, slot);
 		}
 
 		wrapContent.Reposition ();
 
 		//установка цвета фона
 		for (int i = 1; i <= rouletteSlots.Count; i++) {
-			UIRouletteBonusItem r = rouletteSlots[i];
+			UIRouletteBonusItem slot = rouletteSlots[i];
 
 			// Random.Range with ints excludes the max, so the values are 1..4. Neighbouring slots
 			// get different backgrounds, and the last slot also differs from the first because the
@@ -136,7 +136,7 @@ public class UIRoulette : MonoBehaviour
 				curValue=Random.Range(1,5);
 
 			prevValue = curValue;
-			r.backgroundSprite.spriteName = r.spritePrefx + curValue;
+			slot.backgroundSprite.spriteName = slot.spritePrefx + curValue;
 		}
 
 
@@ -151,8 +151,8 @@ public class UIRoulette : MonoBehaviour
 
 	public void InitPacksList(Dictionary<int,UIStoreItem> packs)
 	{
-		foreach (UIStoreItem s in packs.Values) {
-			storeItems.Add (s.pack.roulette_order_number, s);
+		foreach (UIStoreItem storeItem in packs.Values) {
+			storeItems.Add (storeItem.pack.roulette_order_number, storeItem);
 		}
 	}
 
@@ -222,10 +222,10 @@ public class UIRoulette : MonoBehaviour
 		}
 
 		// Both rouletteBonusPack and rouletteBonus must be non-null here.
-		string s = "pack_id: "+Root.Instance.resourcesController.rouletteBonusPack.id
+		string description = "pack_id: "+Root.Instance.resourcesController.rouletteBonusPack.id
 			+"("+Root.Instance.resourcesController.rouletteBonusPack.number_carrots+")"+"bonus(id: "+Root.Instance.resourcesController.rouletteBonus.id+", num:" + Root.Instance.resourcesController.rouletteBonus.order_number + ", val:" + Root.Instance.resourcesController.rouletteBonus.bonus_value+")";
-		labelNextNumber.text = s;
-		Debug.LogWarning(s );
+		labelNextNumber.text = description;
+		Debug.LogWarning(description );
 
 		State = ERouletteState.roll;
 
@@ -270,8 +270,8 @@ public class UIRoulette : MonoBehaviour
 				// more steps remain and 0.4s on the last one, capped at packChangeDelayMax.
 				float delay=Mathf.Clamp(packChangeDelayMin / Mathf.Clamp01(packChangeSteps/packDampedRate),packChangeDelayMin,packChangeDelayMax);
 				packChangeSteps--;
-				int i=0;
-				currentPackValue = GameUtils.RepeatInt (1, storeItems.Count, currentPackValue+1, out i);
+				int repeats=0;
+				currentPackValue = GameUtils.RepeatInt (1, storeItems.Count, currentPackValue+1, out repeats);
 				timerForPackChange = Time.time + delay;
 				SetToCurrentPack ();
 				if (packChangeSteps == 0) {
@@ -305,11 +305,11 @@ public class UIRoulette : MonoBehaviour
 	void SetToCurrentPack()
 	{
 		targetPackTransform = storeItems [currentPackValue].transform;
-        bool isLocked = Root.Instance.resourcesController.IsRouletteBonusActive();
-        foreach (UIStoreItem s in storeItems.Values)
+        bool isBonusActive = Root.Instance.resourcesController.IsRouletteBonusActive();
+        foreach (UIStoreItem storeItem in storeItems.Values)
         {
             // Only the current pack is marked, and only while the bonus is active.
-            s.SetBonusState(s.pack.roulette_order_number == currentPackValue && isLocked);
+            storeItem.SetBonusState(storeItem.pack.roulette_order_number == currentPackValue && isBonusActive);
         }
 	}
 
