@@ -61,7 +61,7 @@ public class UIRoulette : MonoBehaviour
 	public float packChangeDelayMin=0.2f;
 	public float packDampedRate=2f;
 
-	private int currenValue = 1;
+	private int currentValue = 1;
 	private int nextValue = 1;
 	private int currentPackValue = 1;
 	private int nextPackValue = 1;
@@ -145,7 +145,7 @@ public class UIRoulette : MonoBehaviour
 		scrollViewEndless.minValues = new Vector3 (0, -(countMax * wrapContent.itemSize - (int)(wrapContent.itemSize / 2f)));
 		scrollViewEndless.maxValues = new Vector3 (0, (int)(wrapContent.itemSize / 2f));
 
-		currenValue = 1;
+		currentValue = 1;
 		nextValue = 1;
 	}
 
@@ -161,7 +161,7 @@ public class UIRoulette : MonoBehaviour
 		if ( Root.Instance.resourcesController.rouletteBonusPack == null
 			||Root.Instance.resourcesController.rouletteBonus == null)
 		{
-			currenValue = 1;
+			currentValue = 1;
 			nextPackValue = 1;
 			nextValue = 1;
 			currentPackValue = 1;
@@ -170,7 +170,7 @@ public class UIRoulette : MonoBehaviour
 			// On the first init with a stored bonus, the wheel jumps straight to that slot without
 			// spinning. Later calls start from the previous target.
 			if (!isFirstValuesInit)
-				currenValue = nextValue;
+				currentValue = nextValue;
 			
 			// The pack cycling starts from the pack shown, the previous target.
 			currentPackValue = nextPackValue;
@@ -180,7 +180,7 @@ public class UIRoulette : MonoBehaviour
 
 			if (isFirstValuesInit) {
 				isFirstValuesInit = false;
-				currenValue = nextValue;
+				currentValue = nextValue;
 				SetToTargetCell ();
 			}
 		}
@@ -204,14 +204,14 @@ public class UIRoulette : MonoBehaviour
 		// the distance is (10-8)+3 = 5 cells. Then 3 or 4 extra full turns are added.
 		additionalRotation = oneFullRotationDegree;
 
-		if (nextValue > currenValue) {
-			additionalRotation = (nextValue - currenValue) * wrapContent.itemSize;
-		} else if (nextValue < currenValue) {
-			additionalRotation = ((countMax - currenValue) + nextValue) * wrapContent.itemSize;
+		if (nextValue > currentValue) {
+			additionalRotation = (nextValue - currentValue) * wrapContent.itemSize;
+		} else if (nextValue < currentValue) {
+			additionalRotation = ((countMax - currentValue) + nextValue) * wrapContent.itemSize;
 		}
 
 		additionalRotation += Random.Range (3, 5) * countMax * wrapContent.itemSize;
-		currenValue = nextValue;
+		currentValue = nextValue;
 
 		//смена паков
 		packChangeSteps = Random.Range(6,9)*storeItems.Count;
@@ -324,7 +324,7 @@ public class UIRoulette : MonoBehaviour
 	void SetToTargetCell()
 	{
 		additionalRotation = 0;
-		scrollViewEndless.SetPosition(new Vector3(0,-((currenValue-1)*wrapContent.itemSize)));
+		scrollViewEndless.SetPosition(new Vector3(0,-((currentValue-1)*wrapContent.itemSize)));
 		CheckRouletteState ();
 	}
 
