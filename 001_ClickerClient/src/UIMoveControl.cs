@@ -18,7 +18,7 @@ public class UIMoveControl : MonoBehaviour
     public bool isHorisontal = true;
     bool isTargetDestinated;
     float speed;
-    float targetDegree;
+    float targetValue;
     public Action onHide;
     public Action onShow;
 
@@ -35,10 +35,10 @@ public class UIMoveControl : MonoBehaviour
             {
                 // Compares the target, not the current value, so this is true as soon as Hide is
                 // called.
-                return targetDegree == 0f;
+                return targetValue == 0f;
             }
 
-            return targetDegree == positionToHide;
+            return targetValue == positionToHide;
         }
     }
 
@@ -73,11 +73,11 @@ public class UIMoveControl : MonoBehaviour
 
         if (isAlpha)
         {
-            targetDegree = 0f;
+            targetValue = 0f;
         }
         else
         {
-            targetDegree = positionToHide;
+            targetValue = positionToHide;
         }
 
         // Update disables the component on arrival, so each transition re-enables it.
@@ -94,11 +94,11 @@ public class UIMoveControl : MonoBehaviour
 
         if (isAlpha)
         {
-            targetDegree = 1f;
+            targetValue = 1f;
         }
         else
         {
-            targetDegree = positionToShow;
+            targetValue = positionToShow;
         }
 
         enabled = true;
@@ -110,15 +110,14 @@ public class UIMoveControl : MonoBehaviour
         if (!isAlpha)
         {            
             Vector3 pos = transform.localPosition;
-            float alphaValue = Mathf.Abs((isHorisontal ? Mathf.Abs(positionToShow - pos.x) : Mathf.Abs(positionToShow - pos.y)) / positionToShow);
            
             if (isHorisontal)
             {
-                pos.x = GameUtils.FromTo(pos.x, targetDegree, Time.deltaTime * speed, out isTargetDestinated);
+                pos.x = GameUtils.FromTo(pos.x, targetValue, Time.deltaTime * speed, out isTargetDestinated);
             }
             else
             {
-                pos.y = GameUtils.FromTo(pos.y, targetDegree, Time.deltaTime * speed, out isTargetDestinated);
+                pos.y = GameUtils.FromTo(pos.y, targetValue, Time.deltaTime * speed, out isTargetDestinated);
             }
 
             transform.localPosition = pos;
@@ -132,7 +131,7 @@ public class UIMoveControl : MonoBehaviour
             }
             else
             {
-                panel.alpha = GameUtils.FromTo(panel.alpha, targetDegree, Time.deltaTime * speed, out isTargetDestinated);
+                panel.alpha = GameUtils.FromTo(panel.alpha, targetValue, Time.deltaTime * speed, out isTargetDestinated);
             }
         }
 
