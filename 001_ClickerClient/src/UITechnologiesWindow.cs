@@ -19,7 +19,7 @@ public class UITechnologiesWindow : UIAnimatedWindow
 	/// </summary>
 	public void Init()
 	{
-		HashSet<int> gropus = new HashSet<int>();
+		HashSet<int> groups = new HashSet<int>();
 
 		foreach (var technologyItem in Root.Instance.technologiesController.items.Values)
 		{
@@ -42,17 +42,17 @@ public class UITechnologiesWindow : UIAnimatedWindow
 
 			// The set gives one separator per group number, including groups whose items are all
 			// premium. Separators are added only to the simple table.
-			gropus.Add(technologyItem.technologyTypeRecord.groupNumber);
+			groups.Add(technologyItem.technologyTypeRecord.groupNumber);
 		}
 
-		foreach (var item in gropus)
+		foreach (var groupNumber in groups)
 		{
 			var separator = GameUtils.AddChild(tableSimpleTechnologies.gameObject, separatorPrefab)
 				.GetComponentInChildren<UILabel>();
 			// Shares its group's name prefix so that, when sorted by name, it sits beside that
 			// group's items.
-			separator.transform.parent.name = string.Format("technology_group_{0:000}__separator", item);
-			separator.text = "UI.Location".lang() + " " + item;
+			separator.transform.parent.name = string.Format("technology_group_{0:000}__separator", groupNumber);
+			separator.text = "UI.Location".lang() + " " + groupNumber;
 		}
 
 		tableSimpleTechnologies.repositionNow = true;
