@@ -50,10 +50,10 @@ public class UIRatingsWindow : UIAnimatedWindow
 		// 7 gets the name suffix "_007".
 		if (ratingItems.Count==0) {
 			for (int i = 0; i < 50; i++) {
-				UIRatingItem r=NGUITools.AddChild(ratingContent,ratingPrefab).GetComponent<UIRatingItem>();
-				r.name=ratingPrefab.name+"_"+i.ToString("#000");
-				NGUITools.SetActive(r.gameObject,false);
-				ratingItems.Add(r);
+				UIRatingItem ratingItem=NGUITools.AddChild(ratingContent,ratingPrefab).GetComponent<UIRatingItem>();
+				ratingItem.name=ratingPrefab.name+"_"+i.ToString("#000");
+				NGUITools.SetActive(ratingItem.gameObject,false);
+				ratingItems.Add(ratingItem);
 			}
 
 			ratingContent.GetComponent<UITable> ().repositionNow = true;
@@ -78,12 +78,12 @@ public class UIRatingsWindow : UIAnimatedWindow
 	void OnFriendsListLoaded()
 	{
 		int index = 0;
-		foreach (SocialNetworkController.Friend f in SocialNetworkController.Instance.ratingByTotalRabbits) {
+		foreach (SocialNetworkController.Friend friend in SocialNetworkController.Instance.ratingByTotalRabbits) {
 			if (index >= ratingItems.Count) {
 				break;
 			}
 
-			ratingItems[index].SetValues(index+1,f);
+			ratingItems[index].SetValues(index+1,friend);
 			index++;
 		}
 
