@@ -181,22 +181,22 @@ public class UIMutationWindow : UIAnimatedWindow {
         // Levels up to the next one show full details. Later levels show a darkened placeholder.
         if(Root.Instance.technologiesController.nextRabbitMutation == null || selectedLevel <= Root.Instance.technologiesController.nextRabbitMutation.level){
 
-            RabbitMutationLevelRecord rm = MainBase.Instance.rabbit_mutation_levels._records[selectedLevel];
+            RabbitMutationLevelRecord mutation = MainBase.Instance.rabbit_mutation_levels._records[selectedLevel];
 
             // Shown as a whole-number ratio. Factor 2.7 gives 2 carrots to 1 rabbit. Factor 0.3
             // gives 1 carrot to 3 rabbits.
-            if(rm.rabbitVsCarrotExchangeFactor >= 1.0){
-                labelCarrotsCount.text = Math.Truncate(rm.rabbitVsCarrotExchangeFactor).ToStringExt();
+            if(mutation.rabbitVsCarrotExchangeFactor >= 1.0){
+                labelCarrotsCount.text = Math.Truncate(mutation.rabbitVsCarrotExchangeFactor).ToStringExt();
                 labelRabbitsCount.text = "1";
             }
             else{
                 labelCarrotsCount.text = "1";
-                labelRabbitsCount.text = Math.Truncate(1.0 / rm.rabbitVsCarrotExchangeFactor).ToStringExt();
+                labelRabbitsCount.text = Math.Truncate(1.0 / mutation.rabbitVsCarrotExchangeFactor).ToStringExt();
             }
             spritRabbit.color = new Color(1f, 1f, 1f, 1f);
 
-            labelName.text = rm.name;
-            labelDescription.text = rm.descr;
+            labelName.text = mutation.name;
+            labelDescription.text = mutation.descr;
 
         }
         else{
