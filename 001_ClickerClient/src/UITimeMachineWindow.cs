@@ -57,17 +57,17 @@ public class UITimeMachineWindow : UIWindowSimple
 		// sector 1 at -15° and sector 12 at -345°.
 		for (int i = 1; i <= 12; i++)
 		{
-			var carrotItem = NGUITools.AddChild(sectorsContent, timeMachineItemPrefab).GetComponent<UITimeMachineItem>();
-			carrotItem.index = i;
-			carrotItem.transform.localRotation = Quaternion.Euler(0f, 0f, -(i * 30 - 15));
-			carrotItem.gameObject.name += "_" + i.ToString("00");
-            sectors.Add(i, carrotItem);
+			var sector = NGUITools.AddChild(sectorsContent, timeMachineItemPrefab).GetComponent<UITimeMachineItem>();
+			sector.index = i;
+			sector.transform.localRotation = Quaternion.Euler(0f, 0f, -(i * 30 - 15));
+			sector.gameObject.name += "_" + i.ToString("00");
+            sectors.Add(i, sector);
 		}
 
 		for (int i = 0; i < carrotsCount; i++)
 		{
-			var item = NGUITools.AddChild(carrotsContent, carrotPrefab).GetComponent<UITimeMachineCarrotItem>();
-			item.Init(this);
+			var carrot = NGUITools.AddChild(carrotsContent, carrotPrefab).GetComponent<UITimeMachineCarrotItem>();
+			carrot.Init(this);
 		}
 
 		EventDelegate.Add(buttonWarp.onClick, OnButtonWarpClick);
