@@ -50,16 +50,15 @@ public class CarrotUnit : PoolObject
 
 	void Update () 
 	{
-		float flyedDistance = Vector3.Distance(transform.localPosition, targetLocalPos);
+		float distanceLeft = Vector3.Distance(transform.localPosition, targetLocalPos);
 
-		if(flyedDistance < 0.01f) // долетела до цели
+		if(distanceLeft < 0.01f) // долетела до цели
 		{
 			OnUnuseByPool();
 		}
 				
 		transform.localPosition = Vector3.MoveTowards(transform.localPosition, targetLocalPos, speed * Time.deltaTime);
 
-		float progress = minScale;
 		
 		transform.Rotate(0f, 0f, rotationSpeed * rotation * Time.deltaTime);
 	}
