@@ -41,17 +41,17 @@ public class UIMyWrapContent : MonoBehaviour
 
     public void CheckChilds()
     {
-        int i = 0;
+        int repeats = 0;
         foreach (WrapItem item in childs)
         {
             Vector3 itemLocalPos = uiPanel.transform.parent.InverseTransformPoint(item.go.transform.position);
             // The band spans all items centred on zero. Ten items of size 100 give -500..500. An
-            // item moves only when i comes back above 0.
-            float moveVal = GameUtils.RepeatFloat(-countMax * itemSize / 2f, countMax * itemSize / 2f, itemLocalPos.y, out i);
-            if (i > 0)
+            // item moves only when repeats comes back above 0.
+            float wrappedY = GameUtils.RepeatFloat(-countMax * itemSize / 2f, countMax * itemSize / 2f, itemLocalPos.y, out repeats);
+            if (repeats > 0)
             {
                 // The shift is rounded to whole units.
-                item.go.transform.localPosition += new Vector3(0f, Mathf.RoundToInt(moveVal - itemLocalPos.y));
+                item.go.transform.localPosition += new Vector3(0f, Mathf.RoundToInt(wrappedY - itemLocalPos.y));
             }
         }
     }
