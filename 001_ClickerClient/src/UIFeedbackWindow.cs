@@ -13,15 +13,15 @@ public class UIFeedbackWindow : UIAnimatedWindow
 		EventDelegate.Add(buttonLater.onClick, OnButtonSendFeedbackLaterClick);
 	}
 
-    public void Show(ref bool flag)
+    public void Show(ref bool isShown)
     {
         // Does nothing if this case was already shown or feedback was already given.
-        if (flag || Root.Instance.additionalValues.isFeedbackGiven)
+        if (isShown || Root.Instance.additionalValues.isFeedbackGiven)
             return;
 
         // The flag is saved before Open, so this case does not repeat even if the app quits while
         // the window is up.
-        flag = true;
+        isShown = true;
 
         Root.SaveData();
 
