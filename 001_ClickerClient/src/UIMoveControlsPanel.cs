@@ -13,12 +13,12 @@ public class UIMoveControlsPanel : MonoBehaviour {
     public UISlidePanel swipePanel;
     public FirstTechnologiesUnlock firstTehnologyUnlock;
 
-    private TutorialController tc;
+    private TutorialController tutorialController;
 
 	// Use this for initialization
 	void Start () {
-        tc = Root.Instance.tutorialController;
-        tc.onTutorialChange += OnTutorialChange;
+        tutorialController = Root.Instance.tutorialController;
+        tutorialController.onTutorialChange += OnTutorialChange;
 
         // The clicker starts at full state. OnTutorialChange shrinks it again until the first
         // rabbit is collected.
@@ -54,7 +54,7 @@ public class UIMoveControlsPanel : MonoBehaviour {
         }
         else{
 
-            if(tc.FirstRabbitCollected){
+            if(tutorialController.FirstRabbitCollected){
 
                 // Settings and technologies appear only after the first rabbit is collected and
                 // while the clicker is compact.
@@ -64,39 +64,39 @@ public class UIMoveControlsPanel : MonoBehaviour {
                 }
 
                 if(buttonTechnologies.scalingObject != null){
-                    buttonTechnologies.scalingObject.isQuickScale = tc.FirstClickedButtonTechnologies;
+                    buttonTechnologies.scalingObject.isQuickScale = tutorialController.FirstClickedButtonTechnologies;
                 }
 
 
             }
 
-            if(tc.FirstClickMainButton){
+            if(tutorialController.FirstClickMainButton){
                 buttonMain.Show();
                 mutationsPanel.Show();
             }
 
-            if(!tc.FirstRabbitCollected){
+            if(!tutorialController.FirstRabbitCollected){
                 GameGUI.Instance.buttonMainClicker.ChangeState(false);
             }
 
-            if(tc.FirstRabbitSpawned){
+            if(tutorialController.FirstRabbitSpawned){
                 resourcesPanel.Show();
             }
 
             if(buttonMain.scalingObject != null){
                 // After the first main-button click, its scaling object disables itself once
                 // scaling ends.
-                buttonMain.scalingObject.isDisableAfterScaleEnd = tc.FirstClickMainButton;
+                buttonMain.scalingObject.isDisableAfterScaleEnd = tutorialController.FirstClickMainButton;
                 buttonMain.scalingObject.isQuickScale = true;
             }
 
-            if(tc.CatchedNeededUfoCount){
+            if(tutorialController.CatchedNeededUfoCount){
                 buttonMiniGame.Show();
             }
 
             if(buttonMiniGame.scalingObject != null){
                 // Buttons not yet clicked in the tutorial use quick scaling.
-                buttonMiniGame.scalingObject.isQuickScale = !tc.FirstClickUfoGame;
+                buttonMiniGame.scalingObject.isQuickScale = !tutorialController.FirstClickUfoGame;
             }
 
 
@@ -104,16 +104,16 @@ public class UIMoveControlsPanel : MonoBehaviour {
 
             // The time machine appears once location or mutation level passes 1, or after it was
             // clicked before.
-            if(Root.Instance.resourcesController.currentLocationLevel > 1 || Root.Instance.technologiesController.currentRabbitMutationLevel > 1 || tc.FirstTimeMachineClicked){
+            if(Root.Instance.resourcesController.currentLocationLevel > 1 || Root.Instance.technologiesController.currentRabbitMutationLevel > 1 || tutorialController.FirstTimeMachineClicked){
                 buttinTimeMachine.Show();
             }
 
             if(buttinTimeMachine.scalingObject != null){
-                buttinTimeMachine.scalingObject.isQuickScale = !tc.FirstTimeMachineClicked;
+                buttinTimeMachine.scalingObject.isQuickScale = !tutorialController.FirstTimeMachineClicked;
             }
 
             if(buttonTechnologies.scalingObject != null){
-                buttonTechnologies.scalingObject.isQuickScale = !tc.FirstClickedButtonTechnologies;
+                buttonTechnologies.scalingObject.isQuickScale = !tutorialController.FirstClickedButtonTechnologies;
             }
 
         }
