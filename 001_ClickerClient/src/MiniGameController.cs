@@ -200,12 +200,12 @@ public class MiniGameController : MonoBehaviour
         EventDelegate.Add(buttonPauseDisable.onClick, ChangePauseState);
     }
 
-    float touchDeltaPositionSensivityDefault = 10;
+    float swipeThreshold = 10;
     private void Start()
     {        
         // Swipe threshold in pixels, dpi / (20 * scale), with 96 when dpi is unknown. At 320 dpi
         // and scale 1 this is 16 px.
-        touchDeltaPositionSensivityDefault = (Screen.dpi > 0 ? Screen.dpi : 96) / (20 * ScreenUtils.Instance.ScreenScale);
+        swipeThreshold = (Screen.dpi > 0 ? Screen.dpi : 96) / (20 * ScreenUtils.Instance.ScreenScale);
         // Prewarm the pool with 15 moving barriers, 15 carrots, 15 barriers and 2 gold carrots,
         // then return them all.
         for (int i = 0; i < 15; i++)
@@ -465,11 +465,11 @@ public class MiniGameController : MonoBehaviour
 
                 // One lane change per touch. The accumulator stops growing once past the threshold
                 // and resets only when no finger is down.
-                if (Mathf.Abs(touchDeltaPositionX) < touchDeltaPositionSensivityDefault)
+                if (Mathf.Abs(touchDeltaPositionX) < swipeThreshold)
                 {                                       
                     touchDeltaPositionX += Input.GetTouch(0).deltaPosition.x;
 
-                    if (Mathf.Abs(touchDeltaPositionX) >= touchDeltaPositionSensivityDefault)
+                    if (Mathf.Abs(touchDeltaPositionX) >= swipeThreshold)
                     {
                         if (touchDeltaPositionX > 0)
                             ufoItem.RoadIndex++;
