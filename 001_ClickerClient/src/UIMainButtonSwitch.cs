@@ -43,7 +43,7 @@ public class UIMainButtonSwitch : MonoBehaviour
     /// <summary>
     /// Counts clicks over a 2 second window. CheckClickTimer resets it.
     /// </summary>
-    private int clickPerSecond;
+    private int clickCount;
     private float clickTimer;
 
     private AudioClip lastPlayedClip;
@@ -78,12 +78,12 @@ public class UIMainButtonSwitch : MonoBehaviour
    
     void Awake()
     {
-        UIEventTrigger ret = gameObject.AddComponent<UIEventTrigger>();
+        UIEventTrigger trigger = gameObject.AddComponent<UIEventTrigger>();
 
-        EventDelegate.Add(ret.onDrag, OnDrag);
-        EventDelegate.Add(ret.onDragStart, OnDragStart);
-        EventDelegate.Add(ret.onDragEnd, OnDragEnd);
-        EventDelegate.Add(ret.onClick, OnMainClick);
+        EventDelegate.Add(trigger.onDrag, OnDrag);
+        EventDelegate.Add(trigger.onDragStart, OnDragStart);
+        EventDelegate.Add(trigger.onDragEnd, OnDragEnd);
+        EventDelegate.Add(trigger.onClick, OnMainClick);
     }
 
     private void OnMainClick()
@@ -91,7 +91,7 @@ public class UIMainButtonSwitch : MonoBehaviour
         GameGUI.Instance.OnButtonMainClick();
         // Blocks drags for 0.1 s after a click, so a tap does not also move the toggle.
         nextTimeDrag = Time.time + 0.1f;
-        clickPerSecond += 1;
+        clickCount += 1;
     }
 
     /// <summary>
@@ -209,7 +209,7 @@ public class UIMainButtonSwitch : MonoBehaviour
         if (!isButtonSizeAchieved)
         {
             // Widget width is an int, so the step result is truncated before use.
-            buttonSizeFloat = (int)GameUtils.FromTo((float)mainButtonWidget.width, (float)buttonSize, toggleReturnSpeed * Time.deltaTime * 2f, out isButtonSizeAchieved);
+            buttonSizeFloat = (int)GameUtils.FromTo(mainButtonWidget.width, buttonSize, toggleReturnSpeed * Time.deltaTime * 2f, out isButtonSizeAchieved);
             mainButtonWidget.width = (int)buttonSizeFloat;
         }
 
@@ -222,8 +222,7 @@ public class UIMainButtonSwitch : MonoBehaviour
 
         //toggle return
         if (isDrag || isTargetAchieved) return;
-        Vector3 pos2 = Vector3.right * GameUtils.FromTo(mainToggle.localPosition.x, targetDimention, toggleReturnSpeed * Time.deltaTime, out isTargetAchieved);
-        mainToggle.localPosition = pos2;
+        mainToggle.localPosition = Vector3.right * GameUtils.FromTo(mainToggle.localPosition.x, targetDimention, toggleReturnSpeed * Time.deltaTime, out isTargetAchieved);
     }
 
     private void OnDrag()
@@ -362,13 +361,13 @@ public class UIMainButtonSwitch : MonoBehaviour
     {
         // Six or more clicks in the 2 s window expand to the full state. This requires the
         // technologies button to have been clicked and no active mega-click.
-        if (clickPerSecond >= 6 && Root.Instance.tutorialController.FirstClickedButtonTechnologies
+        if (clickCount >= 6 && Root.Instance.tutorialController.FirstClickedButtonTechnologies
             && !Root.Instance.resourcesController.IsMegaClickActive)
         {
             ChangeState(false);
         }
 
         clickTimer = Time.time + 2f;
-        clickPerSecond = 0;
+        clickCount = 0;
     }
 }
