@@ -233,7 +233,7 @@ public class UIMainButtonSwitch : MonoBehaviour
         }
 
         //конвертируем px to virtual size
-        float step = (UICamera.currentTouch.totalDelta.x * 1920) / Screen.height;
+        float step = (UICamera.currentTouch.totalDelta.x * ScreenUtils.Instance.staticHeight) / Screen.height;
 
         if (Mathf.Abs(step) < deltaSensivity)
         {
