@@ -146,12 +146,12 @@ public abstract class UIWindowBase : MonoBehaviour
 			panel.depth = dept;
 		}
 		
-		int miniDepth = int.MaxValue;
+		int minDepth = int.MaxValue;
 		foreach (var childPanel in panels)
 		{
-			if (miniDepth > childPanel.depth)
+			if (minDepth > childPanel.depth)
 			{
-				miniDepth = childPanel.depth;
+				minDepth = childPanel.depth;
 			}
 		}
 		
@@ -161,7 +161,7 @@ public abstract class UIWindowBase : MonoBehaviour
 			{
 				continue;
 			}
-			childPanel.depth =  dept + (childPanel.depth - miniDepth) + 1;
+			childPanel.depth =  dept + (childPanel.depth - minDepth) + 1;
 		}
 
 		OnStart();
