@@ -49,7 +49,7 @@ public class UIHelpPanel : MonoBehaviour
 
         switch(Root.Instance.resourcesController.resourcesTarget){
             case ResourcesController.EResourcesTarget.rabbits:
-                SetProgress(Root.Instance.resourcesController.FilledSlotsOnLocation, (double)Root.Instance.resourcesController.currentLocationLevelProperties.rabbitsSlots);
+                SetProgress(Root.Instance.resourcesController.FilledSlotsOnLocation, Root.Instance.resourcesController.currentLocationLevelProperties.rabbitsSlots);
             break;
             case ResourcesController.EResourcesTarget.new_level:
                 SetProgress(Root.Instance.resourcesController.carrotForLevelUp, Root.Instance.resourcesController.currentLocationLevelProperties.carrotForNextLevelUp);
