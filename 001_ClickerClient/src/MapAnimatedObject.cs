@@ -57,8 +57,6 @@ public class MapAnimatedObject : MonoBehaviour
 		{
 			Vector3 newScale = transform.localScale;
 
-			float equal_d_scale = Time.deltaTime * scaleSpeed;
-
 			switch (this.scalingStep)
 			{
 			case 0:
