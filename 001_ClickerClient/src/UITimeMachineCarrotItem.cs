@@ -77,17 +77,17 @@ public class UITimeMachineCarrotItem : MonoBehaviour
     {
         if (isSpawnOutOfScreen)
         {
-            childTransform.localPosition = GetPoinOutOfScreen();
-            targetPoint = GetPoinOutOfScreen();
+            childTransform.localPosition = GetPointOutOfScreen();
+            targetPoint = GetPointOutOfScreen();
         }
         else
         {
             childTransform.localPosition = new Vector3(Random.Range(-ScreenUtils.Instance.staticWidth / 2, ScreenUtils.Instance.staticWidth / 2), Random.Range(-ScreenUtils.Instance.staticHeight / 2, ScreenUtils.Instance.staticHeight / 2));
-            targetPoint = GetPoinOutOfScreen();
+            targetPoint = GetPointOutOfScreen();
         }
     }
 
-    Vector2 GetPoinOutOfScreen()
+    Vector2 GetPointOutOfScreen()
     {
         bool isVertical = GameUtils.RandomBool();
         float factorX = GameUtils.RandomSign();
