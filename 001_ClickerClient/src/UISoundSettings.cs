@@ -22,7 +22,7 @@ public class UISoundSettings : UIAnimatedWindow
 		AudioController.Instance.onEffectsVolumeChange+=OnSoundsChange;
 		AudioController.Instance.onMusicVolumeChange+=OnSoundsChange;
 
-		EventDelegate.Add(buttonMusic.onClick,OnMusicButtonsClick);
+		EventDelegate.Add(buttonMusic.onClick,OnMusicButtonClick);
 		EventDelegate.Add(buttonSounds.onClick,OnSoundsButtonClick);
 		OnSoundsChange ();
 	}
@@ -37,7 +37,7 @@ public class UISoundSettings : UIAnimatedWindow
 		NGUITools.SetActive (soundsOff, AudioController.EffectsVolume == 0);
 	}
 
-	void OnMusicButtonsClick()
+	void OnMusicButtonClick()
 	{
 		// Any nonzero volume goes to 0, and 0 goes to 1, so a partial level is not restored: 0.5
 		// becomes 0 and then 1.
