@@ -23,13 +23,13 @@ public class UIUfoSpawner : MonoBehaviour
 	{
 		// Keeps each point on its own side (the sign of x) and puts it at staticHeight *
 		// AspectRatio + 200 from the centre, e.g. 720 * 1.5 + 200 = 1280.
-		var val = ScreenUtils.Instance.staticHeight * ScreenUtils.Instance.AspectRatio + 200;
+		var distance = ScreenUtils.Instance.staticHeight * ScreenUtils.Instance.AspectRatio + 200;
 		var pos = transform1.localPosition;
-		pos.x = val * Mathf.Sign(pos.x);
+		pos.x = distance * Mathf.Sign(pos.x);
 		transform1.localPosition = pos;
 
 		var pos2 = transform2.localPosition;
-		pos2.x = val * Mathf.Sign(pos2.x);
+		pos2.x = distance * Mathf.Sign(pos2.x);
 		transform2.localPosition = pos2;
 	}
 
@@ -42,8 +42,8 @@ public class UIUfoSpawner : MonoBehaviour
 		bool isNew;
 		UfoUnit ufo = Pool.GetObject(Pool.EPoolObject.ufo, 0, gameObject, ufoPrefab, out isNew).GetComponent <UfoUnit>();
 		// Decides with even odds which of the two points goes to Init first.
-		var rand = Random.Range(0, 2) == 0;
-		ufo.Init(rand ? transform1 : transform2, rand ? transform2 : transform1);
+		var fromFirst = Random.Range(0, 2) == 0;
+		ufo.Init(fromFirst ? transform1 : transform2, fromFirst ? transform2 : transform1);
 	}
 
 	// Update is called once per frame
