@@ -10,7 +10,7 @@ public class UIPanelEndless : MonoBehaviour
 
     public Vector3 maxValues = new Vector3(0, 850);
 
-    int needWrapContent;
+    int wrapCount;
 
     [HideInInspector]
     public UIPanel panel;
@@ -34,12 +34,12 @@ public class UIPanelEndless : MonoBehaviour
     /// maxValues.y. The clip offset is the negated position, so content stays in place while the
     /// panel moves. Children are rechecked after every move.
     /// </summary>
-    public void SetPosition(Vector3 relative)
+    public void SetPosition(Vector3 position)
     {
-        Vector3 pos = relative;
-        needWrapContent = 0;
+        Vector3 pos = position;
+        wrapCount = 0;
 
-        pos.y = GameUtils.RepeatFloat(minValues.y, maxValues.y, pos.y, out needWrapContent);
+        pos.y = GameUtils.RepeatFloat(minValues.y, maxValues.y, pos.y, out wrapCount);
 
         transform.localPosition = pos;
         Vector2 offset = -pos;
