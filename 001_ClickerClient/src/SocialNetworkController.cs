@@ -381,15 +381,15 @@ public class SocialNetworkController : MonoBehaviour
                 {
                     if (list != null)
                     {
-                        foreach (var achivment in list)
+                        foreach (var achievement in list)
                         {
-                            if (achievements_list.ContainsKey(achivment.id))
+                            if (achievements_list.ContainsKey(achievement.id))
                             {
-                                achievements_list[achivment.id].progress = achivment.percentCompleted;
+                                achievements_list[achievement.id].progress = achievement.percentCompleted;
                             }
                             else
                             {
-                                achievements_list.Add(achivment.id, new AchievementProgressRecord() { achievementID = achivment.id, progress = achivment.percentCompleted });
+                                achievements_list.Add(achievement.id, new AchievementProgressRecord() { achievementID = achievement.id, progress = achievement.percentCompleted });
                             }
                         }
                     }
@@ -905,14 +905,14 @@ public class SocialNetworkController : MonoBehaviour
         Debug.Log("GetVkFriendsList()");
         // A single execute call runs friends.get, friends.getAppUsers and apps.getFriendsList
         // together. Their results come back under the keys f, af and fi.
-        VKRequest rq_friends_code = new VKRequest()
+        VKRequest request = new VKRequest()
         {
             url = "execute?code=return { \"f\": API.friends.get({fields: \"photo_100\"}), \"af\": API.friends.getAppUsers(), \"fi\": API.apps.getFriendsList({count: 5000, type: \"invite\"}) };",
             CallBackFunction = VKFriendsCallback,
             attempt = 3
         };
 
-        VkApi.VkApiInstance.Call(rq_friends_code);
+        VkApi.VkApiInstance.Call(request);
     }
 
     void VKFriendsCallback(VKRequest request)
@@ -927,12 +927,12 @@ public class SocialNetworkController : MonoBehaviour
                 return;
             }
 
-            var res_status = Json.Deserialize(request.response) as Dictionary<string, object>;
-            var friends_data = (Dictionary<string, object>)res_status["response"];
+            var response_json = Json.Deserialize(request.response) as Dictionary<string, object>;
+            var friends_data = (Dictionary<string, object>)response_json["response"];
 
             var friends_array = (List<object>)((Dictionary<string, object>)friends_data["f"])["items"];
             var app_friends = (List<object>)friends_data["af"];
-            var friends_for_invite = (List<object>)((Dictionary<string, object>)friends_data["fi"])["items"];
+            var invitable_friends = (List<object>)((Dictionary<string, object>)friends_data["fi"])["items"];
 
             friends_tmp.Clear();
             foreach (var friend_block in friends_array)
@@ -1073,8 +1073,8 @@ public class SocialNetworkController : MonoBehaviour
                 return;
             }
 
-            var res_status = Json.Deserialize(request.response) as Dictionary<string, object>;
-            var response_block = (Dictionary<string, object>)res_status["response"];
+            var response_json = Json.Deserialize(request.response) as Dictionary<string, object>;
+            var response_block = (Dictionary<string, object>)response_json["response"];
             var joined_groups = (List<object>)response_block["items"];
 
             // The set is replaced only on a successful reply. An error keeps the previous set.
@@ -1128,9 +1128,9 @@ public class SocialNetworkController : MonoBehaviour
                 return;
             }
 
-            var res_status = Json.Deserialize(request.response) as Dictionary<string, object>;
+            var response_json = Json.Deserialize(request.response) as Dictionary<string, object>;
             // users.get returns an array whose first element is the logged-in user.
-            var response_block = (Dictionary<string, object>)((List<object>)res_status["response"])[0];
+            var response_block = (Dictionary<string, object>)((List<object>)response_json["response"])[0];
 
             nickname = response_block["first_name"] + " " + response_block["last_name"];
 
@@ -1210,11 +1210,11 @@ public class SocialNetworkController : MonoBehaviour
         yield return null;
     }
 
-    void VkOnShareFinished(VKRequest resp)
+    void VkOnShareFinished(VKRequest request)
     {
-        if (resp.error != null)
+        if (request.error != null)
         {
-            Debug.LogError("VkOnShareFinished() Error! code: " + resp.error.error_code + " message: " + resp.error.error_msg);
+            Debug.LogError("VkOnShareFinished() Error! code: " + request.error.error_code + " message: " + request.error.error_msg);
             return;
         }
         
@@ -1355,20 +1355,20 @@ public class SocialNetworkController : MonoBehaviour
                     }
                     else if (response.Array.Count > 0)
                     {
-                        List<string> f_list = new List<string>();
+                        List<string> uid_batch = new List<string>();
 
                         foreach (var uid in response.Array)
                         {
-                            f_list.Add(uid.ToString());
+                            uid_batch.Add(uid.ToString());
 
-                            if (f_list.Count >= 100)
+                            if (uid_batch.Count >= 100)
                             {
-                                GetOKFriendsInfo(f_list);
-                                f_list = new List<string>();
+                                GetOKFriendsInfo(uid_batch);
+                                uid_batch = new List<string>();
                             }
                         }
 
-                        GetOKFriendsInfo(f_list);
+                        GetOKFriendsInfo(uid_batch);
                     }
                     else
                     {
@@ -1389,9 +1389,9 @@ public class SocialNetworkController : MonoBehaviour
 
     string[] _ok_friends_fields = new string[] { "name", "pic128x128" };
 
-    void GetOKFriendsInfo(List<string> f_list)
+    void GetOKFriendsInfo(List<string> uid_batch)
     {
-        if (f_list != null && f_list.Count > 0)
+        if (uid_batch != null && uid_batch.Count > 0)
         {
             _ok_get_friends_info_workers_count++;
 
@@ -1413,7 +1413,7 @@ public class SocialNetworkController : MonoBehaviour
                         GetFriendsInfo();
                     }
                 },
-                f_list.ToArray(),
+                uid_batch.ToArray(),
                 _ok_friends_fields,
                 true
             );
@@ -1547,15 +1547,15 @@ public class SocialNetworkController : MonoBehaviour
         if (!NetworkManager.isInternetAvailable || !need_check_shared_images || is_shared_image_loading)
             return;
 
-        foreach (var im in (ESharedImage[])Enum.GetValues(typeof(ESharedImage)))
+        foreach (var image in (ESharedImage[])Enum.GetValues(typeof(ESharedImage)))
         {
-            if (im == ESharedImage.None)
+            if (image == ESharedImage.None)
                 continue;
 
-            if (!CheckImageForShareExists(im))
+            if (!CheckImageForShareExists(image))
             {
-                Log.Add("SocialNetworkController.CheckImagesForShare() Attempt to load shared image: {0}", im);
-                StartCoroutine(LoadSharedImage(im));
+                Log.Add("SocialNetworkController.CheckImagesForShare() Attempt to load shared image: {0}", image);
+                StartCoroutine(LoadSharedImage(image));
                 return;
             }
         }
