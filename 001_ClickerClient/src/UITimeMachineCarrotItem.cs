@@ -73,7 +73,7 @@ public class UITimeMachineCarrotItem : MonoBehaviour
         mainSprite.height = (int)spriteSize.y;
     }
 
-    void GetRandomPoint(bool isSpawnOutOfScreen = true)
+    void PickRandomPoints(bool isSpawnOutOfScreen = true)
     {
         if (isSpawnOutOfScreen)
         {
@@ -109,7 +109,7 @@ public class UITimeMachineCarrotItem : MonoBehaviour
         currentIdleAngleSpeed = Random.Range(idleAngleSpeedMin, idleAngleSpeedMax) * GameUtils.RandomSign();
         // The first spawn is inside the screen so carrots are visible at once. Later spawns start
         // outside.
-        GetRandomPoint(false);
+        PickRandomPoints(false);
         timeMachineWindow.onStateChange += OnMachineChangeState;
         OnMachineChangeState();
     }
@@ -123,7 +123,7 @@ public class UITimeMachineCarrotItem : MonoBehaviour
                 childTransform.Rotate(Vector3.forward, currentIdleAngleSpeed * Time.deltaTime);
                 if (Vector2.Distance(childTransform.localPosition, targetPoint) < 0.01f)
                 {
-                    GetRandomPoint(true);
+                    PickRandomPoints(true);
                 }
                 break;
             case UITimeMachineWindow.ETimeMachineState.work:
