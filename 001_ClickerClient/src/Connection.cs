@@ -96,7 +96,7 @@ public class Connection : MonoBehaviour
 			Debug.Log("Connection.InitializeAndLogin() Authenticate result: " + success);
 
 
-			if(success == true)
+			if(success)
 			{
 				user_type = EUserType.google_play_user;
 
