@@ -994,7 +994,7 @@ public class ResourcesController
 		return true;
 	}
 
-	public void CheckUfoCathedForTutorial()
+	public void CheckUfoCatchedForTutorial()
 	{
 		if (UfoCatchedCount >= 3 && !Root.Instance.tutorialController.CatchedNeededUfoCount)
 		{

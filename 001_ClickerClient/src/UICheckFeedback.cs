@@ -47,12 +47,12 @@ public class UICheckFeedback : MonoBehaviour
 		}
 	}
 
-	void CheckWindow(ref bool isShowed)
+	void CheckWindow(ref bool isShown)
 	{
 		if (timer != null)
 		{
 			// Show sets the flag by ref, so the same case does not fire again.
-			GameGUI.Instance.feedBackWindow.Show(ref isShowed);
+			GameGUI.Instance.feedBackWindow.Show(ref isShown);
 			timer = null;
 		}
 		else

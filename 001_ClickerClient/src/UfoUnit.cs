@@ -28,7 +28,7 @@ public class UfoUnit : PoolObject
 	void OnClick()
 	{
 		Root.Instance.resourcesController.UfoCatchedCount++;
-		Root.Instance.resourcesController.CheckUfoCathedForTutorial();
+		Root.Instance.resourcesController.CheckUfoCatchedForTutorial();
 		OnUnuseByPool();
 	}
 }
