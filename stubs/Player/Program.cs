@@ -147,13 +147,13 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The game's bundled resources, 001_ClickerClient/Resources in this folder or one above it.
+	/// The game's bundled resources, ClickerClient/Resources in this folder or one above it.
 	/// </summary>
 	static string FindResources(string dir)
 	{
 		for (DirectoryInfo d = new DirectoryInfo(dir); d != null; d = d.Parent)
 		{
-			string path = Path.Combine(d.FullName, "001_ClickerClient", "Resources");
+			string path = Path.Combine(d.FullName, "ClickerClient", "Resources");
 			if (Directory.Exists(path))
 				return path;
 		}

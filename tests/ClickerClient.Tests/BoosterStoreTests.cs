@@ -251,7 +251,7 @@ namespace ClickerClient.Tests
 		public void RouletteNeverDrawsAPackOrBonusOfZeroChance()
 		{
 			var run = new PlayerRun();
-			var data = ProtoUtils.deserialize<TMsg_MainBase>(File.ReadAllBytes(Path.Combine(PlayerRun.RepoRoot, "001_ClickerClient/Resources/MainBase/main_base_update.data.bytes")), false);
+			var data = ProtoUtils.deserialize<TMsg_MainBase>(File.ReadAllBytes(Path.Combine(PlayerRun.RepoRoot, "ClickerClient/Resources/MainBase/main_base_update.data.bytes")), false);
 			foreach (var pack in data.sale_packs.sale_packs_list)
 				pack.roulette_chance = pack.id == 102 ? 1 : 0;
 			var chances = data.pack_roulette_bonus_chances.records;

@@ -391,7 +391,7 @@ namespace ClickerClient.Tests
 			{
 				var run = new PlayerRun();
 				run.Save = NewSave(1, 0);
-				var data = ProtoUtils.deserialize<TMsg_MainBase>(File.ReadAllBytes(Path.Combine(PlayerRun.RepoRoot, "001_ClickerClient", "Resources", "MainBase", "main_base_update.data.bytes")), false);
+				var data = ProtoUtils.deserialize<TMsg_MainBase>(File.ReadAllBytes(Path.Combine(PlayerRun.RepoRoot, "ClickerClient", "Resources", "MainBase", "main_base_update.data.bytes")), false);
 				data.version = version;
 				data.lang_resources.list_Msg_LangResourcesRecord.Single(r => r.id == 31).EN = "Diamond hoe";
 				File.WriteAllBytes(Path.Combine(run.DataDir, "main_base_update.data"), ProtoUtils.serialize(data, false, 3));

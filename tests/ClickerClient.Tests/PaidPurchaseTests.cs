@@ -29,7 +29,7 @@ namespace ClickerClient.Tests
 		public void PaidPurchasesCreditGoldTheRouletteBonusAndUnlimitedAttempts()
 		{
 			Host.persistentDataPath = Directory.CreateTempSubdirectory("clicker-paid-").FullName;
-			Host.resourcesPath = Path.Combine(PlayerRun.RepoRoot, "001_ClickerClient", "Resources");
+			Host.resourcesPath = Path.Combine(PlayerRun.RepoRoot, "ClickerClient", "Resources");
 			Host.systemLanguage = SystemLanguage.English;
 			Host.deviceUniqueIdentifier = "device-paid";
 			Host.RegisterScene("Splash", SplashScene.Build);
