@@ -14,8 +14,8 @@ using ProtoBuf.Meta;
         {
             // Only the exact type is accepted. A derived instance would carry members this method
             // never writes, so it is rejected rather than written as a partial copy.
-            if (((global::System.Object)obj).GetType() != typeof(global::MyProtoClasses.TMsg_TechnologiesController.TMsg_TemporaryBoosterItem))
-                ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TechnologiesController.TMsg_TemporaryBoosterItem), ((global::System.Object)obj).GetType());
+            if (obj.GetType() != typeof(global::MyProtoClasses.TMsg_TechnologiesController.TMsg_TemporaryBoosterItem))
+                ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TechnologiesController.TMsg_TemporaryBoosterItem), obj.GetType());
             int id;
             // Every field is written even when it is zero, so a fully default item still takes 17
             // bytes. That is 2 bytes for each of the four varint fields (one key byte and one
@@ -172,8 +172,8 @@ using ProtoBuf.Meta;
         /// </summary>
         private static void Write(global::MyProtoClasses.TMsg_TechnologyTypes obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (((global::System.Object)obj).GetType() != typeof(global::MyProtoClasses.TMsg_TechnologyTypes))
-                ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TechnologyTypes), ((global::System.Object)obj).GetType());
+            if (obj.GetType() != typeof(global::MyProtoClasses.TMsg_TechnologyTypes))
+                ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TechnologyTypes), obj.GetType());
             global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord> records;
             records = obj.records;
             // Nothing is written for a null list, and nothing for an empty one either. The two are
@@ -280,8 +280,8 @@ using ProtoBuf.Meta;
         /// </summary>
         private static void Write(global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (((global::System.Object)obj).GetType() != typeof(global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord))
-                ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord), ((global::System.Object)obj).GetType());
+            if (obj.GetType() != typeof(global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord))
+                ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord), obj.GetType());
             int id;
             id = obj.id;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
@@ -585,8 +585,8 @@ using ProtoBuf.Meta;
         /// </summary>
         private static void Write(global::MyProtoClasses.TMsg_TemporaryBoosterTypes obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (((global::System.Object)obj).GetType() != typeof(global::MyProtoClasses.TMsg_TemporaryBoosterTypes))
-                ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TemporaryBoosterTypes), ((global::System.Object)obj).GetType());
+            if (obj.GetType() != typeof(global::MyProtoClasses.TMsg_TemporaryBoosterTypes))
+                ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TemporaryBoosterTypes), obj.GetType());
             global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord> records;
             records = obj.records;
             if (records != null)
@@ -667,8 +667,8 @@ using ProtoBuf.Meta;
         /// </summary>
         private static void Write(global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (((global::System.Object)obj).GetType() != typeof(global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord))
-                ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord), ((global::System.Object)obj).GetType());
+            if (obj.GetType() != typeof(global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord))
+                ThrowUnexpectedSubtype(typeof(global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord), obj.GetType());
             int id;
             id = obj.id;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
