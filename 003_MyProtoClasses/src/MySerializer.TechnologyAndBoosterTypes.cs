@@ -220,8 +220,8 @@ using ProtoBuf.Meta;
                                 global::ProtoBuf.ProtoReader.NoteObject(_, reader);
                                 obj = _;
                             }
-                            global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord> _item = obj.records;
-                            if (_item == null) _item = new global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord>();
+                            global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord> records = obj.records;
+                            if (records == null) records = new global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord>();
                             {
                                 // The first record's header has already been consumed by the outer
                                 // loop, so the loop body runs before any test. TryReadFieldHeader
@@ -232,7 +232,6 @@ using ProtoBuf.Meta;
                                 int lastField = reader.FieldNumber;
                                 do
                                 {
-                                    global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord> _f_item = _item;
                                     // Bounds the reader to this record's length prefix. The nested
                                     // Read then stops at the end of the record instead of running
                                     // into the parent's remaining fields.
@@ -241,13 +240,12 @@ using ProtoBuf.Meta;
                                     // time. A record with no fields still gets added as a default
                                     // instance, so the list never receives a null element from
                                     // this path.
-                                    global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord _f_item_own_instance_val = null;
-                                    global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord val = Read(_f_item_own_instance_val, reader);
+                                    global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord val = Read((global::MyProtoClasses.TMsg_TechnologyTypes.Msg_TechnologyTypeRecord)null, reader);
                                     // Must take the token returned by the StartSubItem just above.
                                     // It moves the reader to the end of the record, so the next
                                     // header read belongs to the parent message.
                                     global::ProtoBuf.ProtoReader.EndSubItem(tkn, reader);
-                                    _f_item.Add(val);
+                                    records.Add(val);
                                 } while (reader.TryReadFieldHeader(lastField));
                             }
                         }
@@ -623,18 +621,16 @@ using ProtoBuf.Meta;
                                 global::ProtoBuf.ProtoReader.NoteObject(_, reader);
                                 obj = _;
                             }
-                            global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord> _item = obj.records;
-                            if (_item == null) _item = new global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord>();
+                            global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord> records = obj.records;
+                            if (records == null) records = new global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord>();
                             {
                                 int lastField = reader.FieldNumber;
                                 do
                                 {
-                                    global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord> _f_item = _item;
                                     global::ProtoBuf.SubItemToken tkn = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                                    global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord _f_item_own_instance_val = null;
-                                    global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord val = Read(_f_item_own_instance_val, reader);
+                                    global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord val = Read((global::MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord)null, reader);
                                     global::ProtoBuf.ProtoReader.EndSubItem(tkn, reader);
-                                    _f_item.Add(val);
+                                    records.Add(val);
                                 } while (reader.TryReadFieldHeader(lastField));
                             }
                         }
