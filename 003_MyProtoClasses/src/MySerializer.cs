@@ -164,22 +164,21 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
                         global::ProtoBuf.ProtoReader.NoteObject(a = new global::MyProtoClasses.TMsg_AchievmentsSavedData(), b);
                     // When records already holds a list, read items are appended to it rather than
                     // replacing its contents.
-                    var tmp = a.records ?? new global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_AchievmentRecord>();
+                    var records = a.records ?? new global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_AchievmentRecord>();
                     // The outer loop has already consumed the first header. TryReadFieldHeader
                     // advances only when the next header repeats the same field number.
                     // Consecutive items are read here, and an interleaved field hands control back
                     // to the switch.
                     do {
-                        var tmp1 = tmp;
                         // StartSubItem reads the length prefix and limits the nested Read to that
                         // many bytes. The token must be handed back to EndSubItem to restore the
                         // enclosing message's limit.
-                        var tmp2 = global::ProtoBuf.ProtoReader.StartSubItem(b);
+                        var token = global::ProtoBuf.ProtoReader.StartSubItem(b);
                         // Passing default (null) makes the nested Read create each record fresh,
                         // so records are never merged into one another.
-                        var tmp3 = Read(default(global::MyProtoClasses.TMsg_AchievmentRecord), b);
-                        global::ProtoBuf.ProtoReader.EndSubItem(tmp2, b);
-                        tmp1.Add(tmp3);
+                        var record = Read(default(global::MyProtoClasses.TMsg_AchievmentRecord), b);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+                        records.Add(record);
                     } while(b.TryReadFieldHeader(fieldNumber));
                     break;
                 }
@@ -623,13 +622,12 @@ public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
                 {
                     if((object)a == null)
                         global::ProtoBuf.ProtoReader.NoteObject(a = new global::MyProtoClasses.TMsg_ClientLogsPack(), b);
-                    var tmp = a.records ?? new global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_ClientLogRecord>();
+                    var records = a.records ?? new global::System.Collections.Generic.List<global::MyProtoClasses.TMsg_ClientLogRecord>();
                     do {
-                        var tmp1 = tmp;
-                        var tmp2 = global::ProtoBuf.ProtoReader.StartSubItem(b);
-                        var tmp3 = Read(default(global::MyProtoClasses.TMsg_ClientLogRecord), b);
-                        global::ProtoBuf.ProtoReader.EndSubItem(tmp2, b);
-                        tmp1.Add(tmp3);
+                        var token = global::ProtoBuf.ProtoReader.StartSubItem(b);
+                        var record = Read(default(global::MyProtoClasses.TMsg_ClientLogRecord), b);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+                        records.Add(record);
                     } while(b.TryReadFieldHeader(fieldNumber));
                     break;
                 }
