@@ -25,18 +25,16 @@ public sealed partial class MySerializer : TypeModel
                     // before any of its fields are read.
                     if (obj == null)
                     {
-                        TMsg_ClientLogsSave save3 = new TMsg_ClientLogsSave();
-                        ProtoReader.NoteObject(save3, reader);
-                        obj = save3;
+                        obj = new TMsg_ClientLogsSave();
+                        ProtoReader.NoteObject(obj, reader);
                     }
                     // The current next_pack is passed in so the nested reader merges into it
                     // rather than starting over. The result replaces next_pack only when it is
                     // non-null.
                     TMsg_ClientLogsPack next_pack = obj.next_pack;
                     token = ProtoReader.StartSubItem(reader);
-                    TMsg_ClientLogsPack pack2 = Read(next_pack, reader);
+                    TMsg_ClientLogsPack pack = Read(next_pack, reader);
                     ProtoReader.EndSubItem(token, reader);
-                    TMsg_ClientLogsPack pack = pack2;
                     if (pack != null)
                     {
                         obj.next_pack = pack;
@@ -47,9 +45,8 @@ public sealed partial class MySerializer : TypeModel
                 {
                     if (obj == null)
                     {
-                        TMsg_ClientLogsSave save5 = new TMsg_ClientLogsSave();
-                        ProtoReader.NoteObject(save5, reader);
-                        obj = save5;
+                        obj = new TMsg_ClientLogsSave();
+                        ProtoReader.NoteObject(obj, reader);
                     }
                     List<TMsg_ClientLogRecord> records = obj.records;
                     if (records == null)
@@ -62,14 +59,13 @@ public sealed partial class MySerializer : TypeModel
                     int field = reader.FieldNumber;
                     do
                     {
-                        List<TMsg_ClientLogRecord> list = records;
                         token = ProtoReader.StartSubItem(reader);
                         // Each record is read into a fresh instance because null is passed, so
                         // entries are appended after any already in the list and never merged into
                         // them.
                         TMsg_ClientLogRecord item = Read((TMsg_ClientLogRecord)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        list.Add(item);
+                        records.Add(item);
                     }
                     while (reader.TryReadFieldHeader(field));
                     continue;
@@ -77,9 +73,8 @@ public sealed partial class MySerializer : TypeModel
             }
             if (obj == null)
             {
-                TMsg_ClientLogsSave save4 = new TMsg_ClientLogsSave();
-                ProtoReader.NoteObject(save4, reader);
-                obj = save4;
+                obj = new TMsg_ClientLogsSave();
+                ProtoReader.NoteObject(obj, reader);
             }
             // Field numbers the switch does not handle fall through to here. Keeping them as
             // extension data lets a later write emit them again unchanged.
@@ -88,9 +83,8 @@ public sealed partial class MySerializer : TypeModel
         // A message with no fields still produces a new instance, so callers never get null back.
         if (obj == null)
         {
-            TMsg_ClientLogsSave save2 = new TMsg_ClientLogsSave();
-            ProtoReader.NoteObject(save2, reader);
-            obj = save2;
+            obj = new TMsg_ClientLogsSave();
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
@@ -784,9 +778,8 @@ public sealed partial class MySerializer : TypeModel
                 {
                     if (obj == null)
                     {
-                        TMsg_FriendInfo info = new TMsg_FriendInfo();
-                        ProtoReader.NoteObject(info, reader);
-                        obj = info;
+                        obj = new TMsg_FriendInfo();
+                        ProtoReader.NoteObject(obj, reader);
                     }
                     str = reader.ReadString();
                     if (str != null)
@@ -799,9 +792,8 @@ public sealed partial class MySerializer : TypeModel
                 {
                     if (obj == null)
                     {
-                        TMsg_FriendInfo info2 = new TMsg_FriendInfo();
-                        ProtoReader.NoteObject(info2, reader);
-                        obj = info2;
+                        obj = new TMsg_FriendInfo();
+                        ProtoReader.NoteObject(obj, reader);
                     }
                     str = reader.ReadString();
                     if (str != null)
@@ -817,9 +809,8 @@ public sealed partial class MySerializer : TypeModel
                 {
                     if (obj == null)
                     {
-                        TMsg_FriendInfo info3 = new TMsg_FriendInfo();
-                        ProtoReader.NoteObject(info3, reader);
-                        obj = info3;
+                        obj = new TMsg_FriendInfo();
+                        ProtoReader.NoteObject(obj, reader);
                     }
                     str = reader.ReadString();
                     if (str != null)
@@ -833,9 +824,8 @@ public sealed partial class MySerializer : TypeModel
                 {
                     if (obj == null)
                     {
-                        TMsg_FriendInfo info4 = new TMsg_FriendInfo();
-                        ProtoReader.NoteObject(info4, reader);
-                        obj = info4;
+                        obj = new TMsg_FriendInfo();
+                        ProtoReader.NoteObject(obj, reader);
                     }
                     num = reader.ReadDouble();
                     obj.rabbits_total = num;
@@ -847,17 +837,15 @@ public sealed partial class MySerializer : TypeModel
             }
             if (obj == null)
             {
-                TMsg_FriendInfo info5 = new TMsg_FriendInfo();
-                ProtoReader.NoteObject(info5, reader);
-                obj = info5;
+                obj = new TMsg_FriendInfo();
+                ProtoReader.NoteObject(obj, reader);
             }
             reader.AppendExtensionData(obj);
         }
         if (obj == null)
         {
-            TMsg_FriendInfo info31 = new TMsg_FriendInfo();
-            ProtoReader.NoteObject(info31, reader);
-            obj = info31;
+            obj = new TMsg_FriendInfo();
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
@@ -905,9 +893,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (obj == null)
                 {
-                    TMsg_FriendsInfoList list = new TMsg_FriendsInfoList();
-                    ProtoReader.NoteObject(list, reader);
-                    obj = list;
+                    obj = new TMsg_FriendsInfoList();
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 reader.AppendExtensionData(obj);
             }
@@ -915,9 +902,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (obj == null)
                 {
-                    TMsg_FriendsInfoList list2 = new TMsg_FriendsInfoList();
-                    ProtoReader.NoteObject(list2, reader);
-                    obj = list2;
+                    obj = new TMsg_FriendsInfoList();
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 // When obj.items already holds a list, new friends are added after the existing
                 // entries. Nothing is cleared first.
@@ -931,22 +917,20 @@ public sealed partial class MySerializer : TypeModel
                 int field = reader.FieldNumber;
                 do
                 {
-                    List<TMsg_FriendInfo> list3 = items;
                     SubItemToken token = ProtoReader.StartSubItem(reader);
                     // Each friend is read into a fresh instance because null is passed, so
                     // duplicates in the stream become separate entries.
                     TMsg_FriendInfo item = Read((TMsg_FriendInfo)null, reader);
                     ProtoReader.EndSubItem(token, reader);
-                    list3.Add(item);
+                    items.Add(item);
                 }
                 while (reader.TryReadFieldHeader(field));
             }
         }
         if (obj == null)
         {
-            TMsg_FriendsInfoList list8 = new TMsg_FriendsInfoList();
-            ProtoReader.NoteObject(list8, reader);
-            obj = list8;
+            obj = new TMsg_FriendsInfoList();
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
