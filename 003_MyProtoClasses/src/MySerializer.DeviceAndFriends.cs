@@ -265,7 +265,7 @@ public sealed partial class MySerializer : TypeModel
     /// </summary>
     private static TMsg_DeviceInfo Read(TMsg_DeviceInfo obj, ProtoReader reader)
     {
-        int deviceType;
+        int number;
         string str;
         int fieldNumber;
         while ((fieldNumber = reader.ReadFieldHeader()) > 0)
@@ -284,8 +284,8 @@ public sealed partial class MySerializer : TypeModel
                     // it, the zigzag value would be read as a plain varint, and a stored -1 would
                     // come back as 1.
                     reader.Hint(WireType.SignedVariant);
-                    deviceType = reader.ReadInt32();
-                    obj.platform = deviceType;
+                    number = reader.ReadInt32();
+                    obj.platform = number;
                     continue;
                 }
                 case 2:
@@ -328,8 +328,8 @@ public sealed partial class MySerializer : TypeModel
                         obj = info4;
                     }
                     reader.Hint(WireType.SignedVariant);
-                    deviceType = reader.ReadInt32();
-                    obj.deviceType = deviceType;
+                    number = reader.ReadInt32();
+                    obj.deviceType = number;
                     continue;
                 }
                 case 5:
@@ -357,8 +357,8 @@ public sealed partial class MySerializer : TypeModel
                     }
                     // There is no hint here because the writer sends field 6 as a plain Variant.
                     // Adding a SignedVariant hint would halve positive values on read.
-                    deviceType = reader.ReadInt32();
-                    obj.systemMemorySize = deviceType;
+                    number = reader.ReadInt32();
+                    obj.systemMemorySize = number;
                     continue;
                 }
                 case 7:
@@ -385,8 +385,8 @@ public sealed partial class MySerializer : TypeModel
                         obj = info8;
                     }
                     reader.Hint(WireType.SignedVariant);
-                    deviceType = reader.ReadInt32();
-                    obj.processorCount = deviceType;
+                    number = reader.ReadInt32();
+                    obj.processorCount = number;
                     continue;
                 }
                 case 9:
@@ -397,8 +397,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info9, reader);
                         obj = info9;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.processorFrequency = deviceType;
+                    number = reader.ReadInt32();
+                    obj.processorFrequency = number;
                     continue;
                 }
                 case 10:
@@ -461,8 +461,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info14, reader);
                         obj = info14;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.graphicsDeviceID = deviceType;
+                    number = reader.ReadInt32();
+                    obj.graphicsDeviceID = number;
                     continue;
                 }
                 case 15:
@@ -491,8 +491,8 @@ public sealed partial class MySerializer : TypeModel
                     // Field 16 is the fourth zigzag field, matching the SignedVariant header in
                     // the writer.
                     reader.Hint(WireType.SignedVariant);
-                    deviceType = reader.ReadInt32();
-                    obj.graphicsDeviceType = deviceType;
+                    number = reader.ReadInt32();
+                    obj.graphicsDeviceType = number;
                     continue;
                 }
                 case 0x11:
@@ -518,8 +518,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info18, reader);
                         obj = info18;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.graphicsDeviceVendorID = deviceType;
+                    number = reader.ReadInt32();
+                    obj.graphicsDeviceVendorID = number;
                     continue;
                 }
                 case 0x13:
@@ -545,8 +545,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info20, reader);
                         obj = info20;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.graphicsMemorySize = deviceType;
+                    number = reader.ReadInt32();
+                    obj.graphicsMemorySize = number;
                     continue;
                 }
                 case 0x15:
@@ -570,8 +570,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info22, reader);
                         obj = info22;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.graphicsShaderLevel = deviceType;
+                    number = reader.ReadInt32();
+                    obj.graphicsShaderLevel = number;
                     continue;
                 }
                 case 0x17:
@@ -582,8 +582,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info23, reader);
                         obj = info23;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.maxTextureSize = deviceType;
+                    number = reader.ReadInt32();
+                    obj.maxTextureSize = number;
                     continue;
                 }
                 case 0x18:
@@ -594,8 +594,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info24, reader);
                         obj = info24;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.supportedRenderTargetCount = deviceType;
+                    number = reader.ReadInt32();
+                    obj.supportedRenderTargetCount = number;
                     continue;
                 }
                 case 0x19:
@@ -634,8 +634,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info27, reader);
                         obj = info27;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.client_version_major = deviceType;
+                    number = reader.ReadInt32();
+                    obj.client_version_major = number;
                     continue;
                 }
                 case 0x1c:
@@ -646,8 +646,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info28, reader);
                         obj = info28;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.client_version_minor = deviceType;
+                    number = reader.ReadInt32();
+                    obj.client_version_minor = number;
                     continue;
                 }
                 case 0x1d:
@@ -658,8 +658,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info29, reader);
                         obj = info29;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.client_version_build = deviceType;
+                    number = reader.ReadInt32();
+                    obj.client_version_build = number;
                     continue;
                 }
                 case 30:
@@ -670,8 +670,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info30, reader);
                         obj = info30;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.display_width = deviceType;
+                    number = reader.ReadInt32();
+                    obj.display_width = number;
                     continue;
                 }
                 case 0x1f:
@@ -682,8 +682,8 @@ public sealed partial class MySerializer : TypeModel
                         ProtoReader.NoteObject(info31, reader);
                         obj = info31;
                     }
-                    deviceType = reader.ReadInt32();
-                    obj.display_height = deviceType;
+                    number = reader.ReadInt32();
+                    obj.display_height = number;
                     continue;
                 }
                 case 0x20:
