@@ -21,11 +21,10 @@ public sealed partial class MySerializer : TypeModel
                 // instance is ever created per call, whichever field arrives first.
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
                     // The new object is registered with the reader before any field is assigned,
                     // so the reader already knows it while its fields are being read.
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord, source);
-                    instance = msgTemporaryBoosterTypeRecord;
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 // Fields are plain assignments, so if a field number appears twice in the stream
                 // the later value wins.
@@ -35,9 +34,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord1 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord1, source);
-                    instance = msgTemporaryBoosterTypeRecord1;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.factorType = source.ReadInt32();
             }
@@ -45,9 +43,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord2 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord2, source);
-                    instance = msgTemporaryBoosterTypeRecord2;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.factorTargetType = source.ReadInt32();
             }
@@ -55,9 +52,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord3 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord3, source);
-                    instance = msgTemporaryBoosterTypeRecord3;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 // Fields 4, 6 and 7 are read as doubles and all the others as 32-bit integers.
                 // Changing the type of any of these fields makes data written by the old type
@@ -68,9 +64,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord4 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord4, source);
-                    instance = msgTemporaryBoosterTypeRecord4;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.priceGoldBase = source.ReadInt32();
             }
@@ -78,9 +73,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord5 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord5, source);
-                    instance = msgTemporaryBoosterTypeRecord5;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.inflation = source.ReadDouble();
             }
@@ -88,9 +82,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord6 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord6, source);
-                    instance = msgTemporaryBoosterTypeRecord6;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.factorBase = source.ReadDouble();
             }
@@ -98,9 +91,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord7 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord7, source);
-                    instance = msgTemporaryBoosterTypeRecord7;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.requiredLocationLevel = source.ReadInt32();
             }
@@ -108,9 +100,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord8 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord8, source);
-                    instance = msgTemporaryBoosterTypeRecord8;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.recoilPriceGold = source.ReadInt32();
             }
@@ -118,9 +109,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord9 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord9, source);
-                    instance = msgTemporaryBoosterTypeRecord9;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.recoilTime = source.ReadInt32();
             }
@@ -128,9 +118,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord10 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord10, source);
-                    instance = msgTemporaryBoosterTypeRecord10;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.usingTime = source.ReadInt32();
             }
@@ -138,9 +127,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord11 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord11, source);
-                    instance = msgTemporaryBoosterTypeRecord11;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.nameResId = source.ReadInt32();
             }
@@ -148,9 +136,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord12 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord12, source);
-                    instance = msgTemporaryBoosterTypeRecord12;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.descrResId = source.ReadInt32();
             }
@@ -160,9 +147,8 @@ public sealed partial class MySerializer : TypeModel
                 // from a newer schema survives a read and write round trip.
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord13 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-                    ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord13, source);
-                    instance = msgTemporaryBoosterTypeRecord13;
+                    instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 // Unknown fields are stored on the instance, which is why it must exist first even
                 // when no known field has been seen.
@@ -173,9 +159,8 @@ public sealed partial class MySerializer : TypeModel
         // never returns null.
         if (instance == null)
         {
-            MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord msgTemporaryBoosterTypeRecord14 = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
-            ProtoBuf.ProtoReader.NoteObject(msgTemporaryBoosterTypeRecord14, source);
-            instance = msgTemporaryBoosterTypeRecord14;
+            instance = new MyProtoClasses.TMsg_TemporaryBoosterTypes.Msg_TemporaryBoosterTypeRecord();
+            ProtoBuf.ProtoReader.NoteObject(instance, source);
         }
         return instance;
     }
@@ -245,9 +230,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TutorialController msgTutorialController = new MyProtoClasses.TMsg_TutorialController();
-                    ProtoBuf.ProtoReader.NoteObject(msgTutorialController, source);
-                    instance = msgTutorialController;
+                    instance = new MyProtoClasses.TMsg_TutorialController();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 // A duplicate field number overwrites the earlier value, so the last occurrence
                 // wins.
@@ -257,9 +241,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TutorialController msgTutorialController1 = new MyProtoClasses.TMsg_TutorialController();
-                    ProtoBuf.ProtoReader.NoteObject(msgTutorialController1, source);
-                    instance = msgTutorialController1;
+                    instance = new MyProtoClasses.TMsg_TutorialController();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.firstRabbitCollected = source.ReadBoolean();
             }
@@ -267,9 +250,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TutorialController msgTutorialController2 = new MyProtoClasses.TMsg_TutorialController();
-                    ProtoBuf.ProtoReader.NoteObject(msgTutorialController2, source);
-                    instance = msgTutorialController2;
+                    instance = new MyProtoClasses.TMsg_TutorialController();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.firstClickedButtonTechnologies = source.ReadBoolean();
             }
@@ -277,9 +259,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TutorialController msgTutorialController3 = new MyProtoClasses.TMsg_TutorialController();
-                    ProtoBuf.ProtoReader.NoteObject(msgTutorialController3, source);
-                    instance = msgTutorialController3;
+                    instance = new MyProtoClasses.TMsg_TutorialController();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.firstCarrotTargetSwitch = source.ReadBoolean();
             }
@@ -287,9 +268,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TutorialController msgTutorialController4 = new MyProtoClasses.TMsg_TutorialController();
-                    ProtoBuf.ProtoReader.NoteObject(msgTutorialController4, source);
-                    instance = msgTutorialController4;
+                    instance = new MyProtoClasses.TMsg_TutorialController();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.secondCarrotTargetSwitch = source.ReadBoolean();
             }
@@ -297,9 +277,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TutorialController msgTutorialController5 = new MyProtoClasses.TMsg_TutorialController();
-                    ProtoBuf.ProtoReader.NoteObject(msgTutorialController5, source);
-                    instance = msgTutorialController5;
+                    instance = new MyProtoClasses.TMsg_TutorialController();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.catchedNeededUfoCount = source.ReadBoolean();
             }
@@ -307,9 +286,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TutorialController msgTutorialController6 = new MyProtoClasses.TMsg_TutorialController();
-                    ProtoBuf.ProtoReader.NoteObject(msgTutorialController6, source);
-                    instance = msgTutorialController6;
+                    instance = new MyProtoClasses.TMsg_TutorialController();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.firstClickUfoGame = source.ReadBoolean();
             }
@@ -317,9 +295,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TutorialController msgTutorialController7 = new MyProtoClasses.TMsg_TutorialController();
-                    ProtoBuf.ProtoReader.NoteObject(msgTutorialController7, source);
-                    instance = msgTutorialController7;
+                    instance = new MyProtoClasses.TMsg_TutorialController();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.firstTimeMachineClicked = source.ReadBoolean();
             }
@@ -327,9 +304,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TutorialController msgTutorialController8 = new MyProtoClasses.TMsg_TutorialController();
-                    ProtoBuf.ProtoReader.NoteObject(msgTutorialController8, source);
-                    instance = msgTutorialController8;
+                    instance = new MyProtoClasses.TMsg_TutorialController();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.timeMachindeButtonShowed = source.ReadBoolean();
             }
@@ -337,9 +313,8 @@ public sealed partial class MySerializer : TypeModel
             {
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TutorialController msgTutorialController9 = new MyProtoClasses.TMsg_TutorialController();
-                    ProtoBuf.ProtoReader.NoteObject(msgTutorialController9, source);
-                    instance = msgTutorialController9;
+                    instance = new MyProtoClasses.TMsg_TutorialController();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 instance.firstClickMainButton = source.ReadBoolean();
             }
@@ -349,9 +324,8 @@ public sealed partial class MySerializer : TypeModel
                 // Write can emit them again.
                 if (instance == null)
                 {
-                    MyProtoClasses.TMsg_TutorialController msgTutorialController10 = new MyProtoClasses.TMsg_TutorialController();
-                    ProtoBuf.ProtoReader.NoteObject(msgTutorialController10, source);
-                    instance = msgTutorialController10;
+                    instance = new MyProtoClasses.TMsg_TutorialController();
+                    ProtoBuf.ProtoReader.NoteObject(instance, source);
                 }
                 source.AppendExtensionData(instance);
             }
@@ -360,9 +334,8 @@ public sealed partial class MySerializer : TypeModel
         // receive null.
         if (instance == null)
         {
-            MyProtoClasses.TMsg_TutorialController msgTutorialController11 = new MyProtoClasses.TMsg_TutorialController();
-            ProtoBuf.ProtoReader.NoteObject(msgTutorialController11, source);
-            instance = msgTutorialController11;
+            instance = new MyProtoClasses.TMsg_TutorialController();
+            ProtoBuf.ProtoReader.NoteObject(instance, source);
         }
         return instance;
     }
