@@ -180,38 +180,38 @@ public sealed partial class MySerializer : TypeModel
         // Every flag is written, false values included, with no skipping of defaults. Each one
         // costs a 1-byte header (field numbers up to 15 fit in one byte) plus a 1-byte value, so
         // the known part is always 10 × 2 = 20 bytes.
-        bool flag = instance.firstRabbitSpawned;
+        bool firstRabbitSpawned = instance.firstRabbitSpawned;
         // Field numbers and the Variant wire type here must match the Read method below. A
         // mismatch would silently route values into extension data or the wrong flag.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteBoolean(flag, dest);
-        bool flag1 = instance.firstRabbitCollected;
+        ProtoBuf.ProtoWriter.WriteBoolean(firstRabbitSpawned, dest);
+        bool firstRabbitCollected = instance.firstRabbitCollected;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteBoolean(flag1, dest);
-        bool flag2 = instance.firstClickedButtonTechnologies;
+        ProtoBuf.ProtoWriter.WriteBoolean(firstRabbitCollected, dest);
+        bool firstClickedButtonTechnologies = instance.firstClickedButtonTechnologies;
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteBoolean(flag2, dest);
-        bool flag3 = instance.firstCarrotTargetSwitch;
+        ProtoBuf.ProtoWriter.WriteBoolean(firstClickedButtonTechnologies, dest);
+        bool firstCarrotTargetSwitch = instance.firstCarrotTargetSwitch;
         ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteBoolean(flag3, dest);
-        bool flag4 = instance.secondCarrotTargetSwitch;
+        ProtoBuf.ProtoWriter.WriteBoolean(firstCarrotTargetSwitch, dest);
+        bool secondCarrotTargetSwitch = instance.secondCarrotTargetSwitch;
         ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteBoolean(flag4, dest);
-        bool flag5 = instance.catchedNeededUfoCount;
+        ProtoBuf.ProtoWriter.WriteBoolean(secondCarrotTargetSwitch, dest);
+        bool catchedNeededUfoCount = instance.catchedNeededUfoCount;
         ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteBoolean(flag5, dest);
-        bool flag6 = instance.firstClickUfoGame;
+        ProtoBuf.ProtoWriter.WriteBoolean(catchedNeededUfoCount, dest);
+        bool firstClickUfoGame = instance.firstClickUfoGame;
         ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteBoolean(flag6, dest);
-        bool flag7 = instance.firstTimeMachineClicked;
+        ProtoBuf.ProtoWriter.WriteBoolean(firstClickUfoGame, dest);
+        bool firstTimeMachineClicked = instance.firstTimeMachineClicked;
         ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteBoolean(flag7, dest);
-        bool flag8 = instance.timeMachindeButtonShowed;
+        ProtoBuf.ProtoWriter.WriteBoolean(firstTimeMachineClicked, dest);
+        bool timeMachindeButtonShowed = instance.timeMachindeButtonShowed;
         ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteBoolean(flag8, dest);
-        bool flag9 = instance.firstClickMainButton;
+        ProtoBuf.ProtoWriter.WriteBoolean(timeMachindeButtonShowed, dest);
+        bool firstClickMainButton = instance.firstClickMainButton;
         ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteBoolean(flag9, dest);
+        ProtoBuf.ProtoWriter.WriteBoolean(firstClickMainButton, dest);
         // Extension data goes last, after the known fields, so fields kept from an earlier read
         // come back out unchanged.
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
