@@ -405,13 +405,12 @@ public sealed partial class MySerializer : TypeModel
 				int field = source.FieldNumber;
 				do
 				{
-					List<TMsg_RouletteBonuses.TMsg_RouletteBonusRecord> target = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
 					// Passing null gives every element its own new instance instead of merging
 					// into a shared one.
 					TMsg_RouletteBonuses.TMsg_RouletteBonusRecord item = MySerializer.Read((TMsg_RouletteBonuses.TMsg_RouletteBonusRecord)null, source);
 					ProtoReader.EndSubItem(token, source);
-					target.Add(item);
+					list.Add(item);
 				}
 				while (source.TryReadFieldHeader(field));
 			}
@@ -556,11 +555,10 @@ public sealed partial class MySerializer : TypeModel
 				int field = source.FieldNumber;
 				do
 				{
-					List<TMsg_SalePacks.TMsg_SalePackRecord> target = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
 					TMsg_SalePacks.TMsg_SalePackRecord item = MySerializer.Read((TMsg_SalePacks.TMsg_SalePackRecord)null, source);
 					ProtoReader.EndSubItem(token, source);
-					target.Add(item);
+					list.Add(item);
 				}
 				while (source.TryReadFieldHeader(field));
 			}

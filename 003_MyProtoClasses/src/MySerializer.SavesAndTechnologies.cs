@@ -465,10 +465,9 @@ public sealed partial class MySerializer : TypeModel {
 		ProtoWriter.WriteInt32(targetTemporaryBoosterId, writer);
 		List<TMsg_TechnologiesController.TMsg_TechnologyItem> technology_items = value.technology_items;
 		if (technology_items != null) {
-			List<TMsg_TechnologiesController.TMsg_TechnologyItem> list = technology_items;
 			// Each list element gets its own header and length prefix; the list is not written as
 			// one packed block. A null list and an empty list both write nothing.
-			foreach (TMsg_TechnologiesController.TMsg_TechnologyItem technologyItem in list) {
+			foreach (TMsg_TechnologiesController.TMsg_TechnologyItem technologyItem in technology_items) {
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
 				SubItemToken token = ProtoWriter.StartSubItem(technologyItem, writer);
 				Write(technologyItem, writer);
@@ -477,8 +476,7 @@ public sealed partial class MySerializer : TypeModel {
 		}
 		List<TMsg_TechnologiesController.TMsg_TemporaryBoosterItem> tempotary_booster_items = value.tempotary_booster_items;
 		if (tempotary_booster_items != null) {
-			List<TMsg_TechnologiesController.TMsg_TemporaryBoosterItem> list2 = tempotary_booster_items;
-			foreach (TMsg_TechnologiesController.TMsg_TemporaryBoosterItem boosterItem in list2) {
+			foreach (TMsg_TechnologiesController.TMsg_TemporaryBoosterItem boosterItem in tempotary_booster_items) {
 				ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
 				SubItemToken token2 = ProtoWriter.StartSubItem(boosterItem, writer);
 				Write(boosterItem, writer);
