@@ -2,7 +2,6 @@ using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using MyProtoClasses;
-using TMsg_SalePacks = global::MyProtoClasses.TMsg_SalePacks;
 using System.Collections.Generic;
 
 public sealed partial class MySerializer : TypeModel {
