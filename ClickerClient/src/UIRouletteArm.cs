@@ -55,7 +55,7 @@ public class UIRouletteArm : MonoBehaviour
         // The drag is scaled to a 1920-high reference: on a 960-pixel screen a 100-pixel drag
         // moves the arm 200 units. The clamp to [armMinPosition, 0] lets the arm move only
         // downward.
-        float offset = Mathf.Clamp(UICamera.currentTouch.totalDelta.y * 1920 / Screen.height, armMinPosition, 0);
+        float offset = Mathf.Clamp(UICamera.currentTouch.totalDelta.y * ScreenUtils.Instance.staticHeight / Screen.height, armMinPosition, 0);
         armFrame.localPosition = Vector3.up * offset;
 
         // Reaching the bottom counts as a pull. The arm starts returning, and later drag events
