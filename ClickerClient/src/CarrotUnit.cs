@@ -58,7 +58,6 @@ public class CarrotUnit : PoolObject
 		}
 				
 		transform.localPosition = Vector3.MoveTowards(transform.localPosition, targetLocalPos, speed * Time.deltaTime);
-
 		
 		transform.Rotate(0f, 0f, rotationSpeed * rotation * Time.deltaTime);
 	}
